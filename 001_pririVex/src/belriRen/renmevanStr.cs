@@ -1,0 +1,124 @@
+using System.Web.Security;
+using System.Configuration;
+
+namespace belriRen
+{
+    public sealed class renmevanStr
+    {
+        /// <summary>
+        /// 获取超级管理员
+        /// </summary>
+        /// <returns>字符串型</returns>
+        public static string getSuper()
+        {
+            Models.admin a_admin = new Models.admin();
+            return a_admin.at_super;
+        }
+
+        /// <summary>
+        /// 获取AppSettings[_key]
+        /// </summary>
+        /// <param name="_key"></param>
+        /// <returns></returns>
+        public static string getAppValue(string _key)
+        {
+            return ConfigurationManager.AppSettings[_key].ToString();
+        }
+
+        /// <summary>
+        /// 获取一般管理员用户组
+        /// </summary>
+        /// <returns>字符串型</returns>
+        public static string getCommon()
+        {
+            Models.admin a = new Models.admin();
+            return a.at_common;
+        }
+
+        /// <summary>
+        /// 获取指定长度的字符串。长度小于limit则返回原字符串，反之做截取。
+        /// </summary>
+        /// <param name="_length">长度值</param>
+        /// <param name="_str">字符串</param>
+        /// <returns>截取后的字符串</returns>
+        public static string getLenStr(int _length, string _str)
+        {
+            //截取
+            if (_str.Length > _length)
+            {
+                string trimmed = _str.Trim();
+                return trimmed.Substring(0, System.Math.Min(_length, trimmed.Length));
+            }
+            else if (_str.Length <= _length)
+            {
+                return _str.Trim();
+
+            }
+            else
+            {
+                return _str.Trim();
+            }
+        }
+
+        /// <summary>
+        /// md5加密
+        /// </summary>
+        /// <param name="_text"></param>
+        /// <returns></returns>
+        public static string getMD5Encrypt(string _text)
+        {
+            //返回指定明文
+            return FormsAuthentication.HashPasswordForStoringInConfigFile(_text, "MD5");
+
+        }
+
+        public static string getSHA1Encrypt(string _text)
+        {
+            //返回指定明文
+            return FormsAuthentication.HashPasswordForStoringInConfigFile(_text, "SHA1");
+        }
+
+        /// <summary>
+        /// 获取当前日期
+        /// </summary>
+        /// <returns></returns>
+        public static string getDate()
+        {
+            return System.DateTime.Now.ToString("yyyy年MM月dd日");
+        }
+
+        /// <summary>
+        /// 获取当前星期x
+        /// </summary>
+        /// <returns></returns>
+        public static string getWeek()
+        {
+            string[] weekDays = { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六" };
+
+            string w = weekDays[(int)System.DateTime.Now.DayOfWeek];
+
+            return w.ToString();
+        }
+
+        /// <summary>
+        /// sql过滤字符串(防注入)
+        /// </summary>
+        /// <param name="_key"></param>
+        /// <returns></returns>
+        public static string sqlInjection(string _key)
+        {
+            //注入关键字
+            string[] keys = { "'", "=", "%", "#", "_", "where", "insert", "update", "delete", "select", "and", "or" };
+
+            //循环删除注入关键字
+            string key = _key;
+            for (int i = 0; i < keys.Length; i++)
+            {
+                key = key.Replace(keys[i], "");
+            }
+
+            //返回消除注入关键字后的字符串
+            return key;
+        }
+    }
+}

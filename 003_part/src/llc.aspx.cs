@@ -1,0 +1,112 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class mxzadmin_llc : System.Web.UI.Page
+{
+    public static bool lBtnFlag = true;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
+        {
+            if (!IsPostBack)
+            {
+                if (belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
+                {
+                    DeleteAllLBtn.Enabled = false;
+                }
+                msgPaged();
+            }
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+        }
+    }
+    protected void SearchBtn_Click(object sender, EventArgs e)
+    {
+        if (SearchTB.Text == string.Empty)
+        {
+            msgPaged();
+        }
+        else
+        {
+            lBtnFlag = false;
+            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+        }
+    }
+    public void msgPaged()
+    {
+        belriRen.renmevanData.paged("lc", null, int.Parse(CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
+    }
+    public void searchMsgPaged(string _key)
+    {
+        belriRen.renmevanData.paged("searchlc", _key, int.Parse(CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
+    }
+    protected void FirstLBtn_Click(object sender, EventArgs e)
+    {
+        CurrentPageLB.Text = "1";
+        if (lBtnFlag)
+        {
+            msgPaged();
+        }
+        else
+        {
+            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+        }
+    }
+    protected void PreLBtn_Click(object sender, EventArgs e)
+    {
+        CurrentPageLB.Text = Convert.ToString(int.Parse(CurrentPageLB.Text) - 1);
+        if (lBtnFlag)
+        {
+            msgPaged();
+        }
+        else
+        {
+            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+        }
+    }
+    protected void NextLBtn_Click(object sender, EventArgs e)
+    {
+        CurrentPageLB.Text = Convert.ToString(int.Parse(CurrentPageLB.Text) + 1);
+        if (lBtnFlag)
+        {
+            msgPaged();
+        }
+        else
+        {
+            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+        }
+    }
+    protected void LastLBtn_Click(object sender, EventArgs e)
+    {
+        CurrentPageLB.Text = PageCountLB.Text;
+        if (lBtnFlag)
+        {
+            msgPaged();
+        }
+        else
+        {
+            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+        }
+    }
+    protected void DeleteAllLBtn_Click(object sender, EventArgs e)
+    {
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
+        {
+            pririVex.lcDAL.delete();
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有链接类别信息！");
+            pririVex.logDAL.make(renmevanLog);
+            Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llc.aspx&msg=恭喜！您已经删除了所有链接类别信息。'</script>");
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+        }
+    }
+}

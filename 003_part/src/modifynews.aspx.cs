@@ -1,0 +1,86 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using belriRen;
+using pririVex;
+using renmevanModel;
+
+public partial class mxzadmin_modifynews : System.Web.UI.Page
+{
+    public static int n_id;
+    public static string n_content;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        {
+            if (renmevanData.sesGetValue("renmevan9x_a_type") == renmevanStr.getCommon())
+            {
+                DeleteThisBtn.Enabled = false;
+            }
+            if (!IsPostBack)
+            {
+                n_id = int.Parse(Request.QueryString["n_id"].ToString());
+                News n = newsDAL.getNewsByIDToNews(n_id);
+                newsid_label.Text = n.n_id.ToString();
+                NewsAuthorTB.Text = n.n_author.ToString();
+                n_content = n.n_content.ToString();
+                NewsNumTB.Text = n.n_reader.ToString();
+                NewsTimeTB.Text = n.n_time.ToString();
+                NewsTitleTB.Text = n.n_title.ToString();
+                NewsKeyTB.Text = n.n_key.ToString();
+                NewsDescriptionTB.Text = n.n_description.ToString();
+            }
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+        }
+    }
+    protected void SaveModifyBtn_Click(object sender, EventArgs e)
+    {
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        {
+            News n = new News();
+            n.n_id = n_id;
+            n.n_author = NewsAuthorTB.Text;
+            n.n_content = Request.Form["news_ue"].ToString();
+            n.n_reader = int.Parse(NewsNumTB.Text.ToString());
+            n.n_time = System.DateTime.Now.ToString();
+            n.n_title = NewsTitleTB.Text;
+            n.n_key = renmevanStr.getLenStr(80, NewsKeyTB.Text);
+            n.n_description = renmevanStr.getLenStr(100, NewsDescriptionTB.Text);
+            newsDAL.updateNewsByID(n);
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "一条站长资讯更新成功！");
+            logDAL.make(l);
+            Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listnews.aspx&msg=成功更新一条站长资讯信息。'</script>");
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+        }
+    }
+    protected void CancelModifyBtn_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("listnews.aspx", true);
+    }
+    protected void DeleteThisBtn_Click(object sender, EventArgs e)
+    {
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        {
+            newsDAL.deleteNewsByID(n_id);
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除一条站长资讯！");
+            logDAL.make(l);
+            renmevanFile.deleteFile(Server.MapPath("~/news/news_" + n_id.ToString() + ".html"));
+            Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listnews.aspx&msg=成功删除一条站长资讯。'</script>");
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+        }
+    }
+}
