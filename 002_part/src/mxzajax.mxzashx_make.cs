@@ -21,7 +21,6 @@ using belriRen;
 
 using renmevanModel;
 
-using renmevanBLL;
 
 using pririVex;
 
@@ -105,7 +104,7 @@ public partial class mxzashx_make :  System.Web.UI.Page
 
     {
 
-        msg model = new msg();
+        Message model = new Message();
 
         model.m_user = Request.Form["musertb"].ToString();
 
@@ -133,7 +132,7 @@ public partial class mxzashx_make :  System.Web.UI.Page
 
         }
 
-        model.m_tel = Request.Form["mteltb"].ToString();
+        model.Telephone = Request.Form["mteltb"].ToString();
 
         model.m_date = DateTime.Now.ToString();
 
@@ -141,7 +140,7 @@ public partial class mxzashx_make :  System.Web.UI.Page
 
         //qq
 
-        model.m_qq = Request.Form["mqqtb"].ToString();
+        model.QqNumber = Request.Form["mqqtb"].ToString();
 
         //数据操作
 

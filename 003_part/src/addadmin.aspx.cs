@@ -12,6 +12,10 @@ using renmevanModel;
 
 public partial class mxzadmin_addadmin : System.Web.UI.Page
 {
+    protected TextBox a_cipher_tb;
+    protected TextBox a_name_tb;
+    protected DropDownList a_type_ddl;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
@@ -41,7 +45,7 @@ public partial class mxzadmin_addadmin : System.Web.UI.Page
             ad.a_cipher = renmevanStr.getMD5Encrypt(a_cipher_tb.Text.Trim());
             ad.a_name = a_name_tb.Text.Trim();
             ad.a_type = a_type_ddl.SelectedItem.Value.ToString();
-            adminDAL.make(ad);
+            adminDAL.AddAdmin(ad);
             log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功添加管理员账号：" + a_name_tb.Text + "！");
             logDAL.make(l);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listadmin.aspx&msg=成功添加一个管理员账号。'</script>");

@@ -8,6 +8,13 @@ using System.Web.UI.HtmlControls;
 
 public partial class mxzadmin_addnews : Page
 {
+    protected TextBox NewsAuthorTB;
+    protected TextBox NewsDescriptionTB;
+    protected TextBox NewsKeyTB;
+    protected TextBox NewsNumTB;
+    protected TextBox NewsTimeTB;
+    protected TextBox NewsTitleTB;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))

@@ -8,6 +8,18 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_alink : System.Web.UI.Page
 {
+    protected DropDownList l_audit_ddl;
+    protected DropDownList l_color_ddl;
+    protected TextBox l_date_tb;
+    protected DropDownList l_lcid_ddl;
+    protected TextBox l_name_tb;
+    protected DropDownList l_opener_ddl;
+    protected TextBox l_order_tb;
+    protected DropDownList l_rel_ddl;
+    protected TextBox l_title_tb;
+    protected DropDownList l_tj_ddl;
+    protected TextBox l_url_tb;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))

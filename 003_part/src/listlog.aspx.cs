@@ -8,6 +8,16 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class admin_listlog : Page   
 {
+    protected Label CurrentPageLB;
+    protected LinkButton DeleteAllLBtn;
+    protected LinkButton FirstLBtn;
+    protected LinkButton LastLBtn;
+    protected LinkButton NextLBtn;
+    protected Label PageCountLB;
+    protected LinkButton PreLBtn;
+    protected TextBox SearchTB;
+    protected Repeater ShowAllLogR;
+
     public static bool LBtnFlag = true;
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -12,6 +12,16 @@ using renmevanModel;
 
 public partial class admin_listmsg : System.Web.UI.Page
 {
+    protected Label CurrentPageLB;
+    protected LinkButton DeleteAllLBtn;
+    protected LinkButton FirstLBtn;
+    protected LinkButton LastLBtn;
+    protected LinkButton NextLBtn;
+    protected Label PageCountLB;
+    protected LinkButton PreLBtn;
+    protected TextBox SearchTB;
+    protected Repeater ShowAllMsgR;
+
     /// <summary>
     /// 这个变量用于控制上一条，下一条，列表中前5条，后5条的查询类型。
     /// True，代表查询当前消息列表。

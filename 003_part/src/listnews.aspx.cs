@@ -8,6 +8,16 @@ using System.Web.UI.HtmlControls;
 
 public partial class mxzadmin_listnews : System.Web.UI.Page
 {
+    protected Label CurrentPageLB;
+    protected LinkButton DeleteAllLBtn;
+    protected LinkButton FirstLBtn;
+    protected LinkButton LastLBtn;
+    protected LinkButton NextLBtn;
+    protected Label PageCountLB;
+    protected LinkButton PreLBtn;
+    protected TextBox SearchTB;
+    protected Repeater ShowAllNewsR;
+
     public static bool LBtnFlag = true;
     protected void Page_Load(object sender, EventArgs e)
     {

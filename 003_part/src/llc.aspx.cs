@@ -8,6 +8,16 @@ using System.Web.UI.HtmlControls;
 
 public partial class mxzadmin_llc : System.Web.UI.Page
 {
+    protected Label CurrentPageLB;
+    protected LinkButton DeleteAllLBtn;
+    protected LinkButton FirstLBtn;
+    protected LinkButton LastLBtn;
+    protected LinkButton NextLBtn;
+    protected Label PageCountLB;
+    protected LinkButton PreLBtn;
+    protected TextBox SearchTB;
+    protected Repeater ShowAllMsgR;
+
     public static bool lBtnFlag = true;
     protected void Page_Load(object sender, EventArgs e)
     {

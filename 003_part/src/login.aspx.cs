@@ -8,6 +8,12 @@ using System.Web.UI.HtmlControls;
 
 public partial class mxzadmin_login : Page
 {
+    protected TextBox a_cipher_tb;
+    protected TextBox a_name_tb;
+    protected Label error_lb;
+    protected TextBox mxzcheckcode_tb;
+    protected Label poweredby;
+
     public static string s_title;
     public static string s_url;
     protected void Page_Load(object sender, EventArgs e)

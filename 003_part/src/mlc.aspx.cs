@@ -34,7 +34,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
                 // 获取链接类别id
                 int id = Convert.ToInt32(Request.QueryString["lc_id"].ToString());
                 ViewState["lc_id"] = id;
-                renmevanModel.lc _lc = pririVex.lcDAL.getbyId(id);
+                renmevanModel.Category _lc = pririVex.lcDAL.getbyId(id);
 
                 //初始化界面
                 this.lc_id_tb.Text = _lc.lc_id.ToString();
@@ -55,7 +55,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
     {
         if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
         {
-            renmevanModel.lc _lc = new renmevanModel.lc();
+            renmevanModel.Category _lc = new renmevanModel.Category();
 
             _lc.lc_id = Convert.ToInt32(this.lc_id_tb.Text);
             _lc.lc_name = this.lc_name_tb.Text;

@@ -8,6 +8,20 @@ using System.Web.UI.HtmlControls;
 
 public partial class mxzadmin_mlink : System.Web.UI.Page
 {
+    protected Button DeleteThisBtn;
+    protected DropDownList l_audit_ddl;
+    protected DropDownList l_color_ddl;
+    protected TextBox l_date_tb;
+    protected TextBox l_id_tb;
+    protected DropDownList l_lcid_ddl;
+    protected TextBox l_name_tb;
+    protected DropDownList l_opener_ddl;
+    protected TextBox l_order_tb;
+    protected DropDownList l_rel_ddl;
+    protected TextBox l_title_tb;
+    protected DropDownList l_tj_ddl;
+    protected TextBox l_url_tb;
+
     public static int l_id;
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -53,7 +53,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
             // 事件
             int id = Convert.ToInt32(ViewState["a_id"]);
             renmevanModel.admin _admin = new renmevanModel.admin();
-            _admin.a_id = id;
+            _admin.Id = id;
             if ((this.a_cipher_tb.Text == string.Empty))
             {
                 // 保持管理员密码为最初状态

@@ -8,6 +8,11 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_modifycipher : System.Web.UI.Page
 {
+    protected TextBox AdminNameTB;
+    protected TextBox AdminOldCipherTB;
+    protected TextBox AdminReNewCipherTB;
+    protected Label oldciphererror_lb;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))

@@ -12,6 +12,15 @@ using renmevanModel;
 
 public partial class mxzadmin_modifyimages : System.Web.UI.Page
 {
+    protected TextBox b_url_tb;
+    protected TextBox f_alt_tb;
+    protected TextBox f_height_tb;
+    protected FileUpload f_img_fu;
+    protected TextBox f_img_tb;
+    protected TextBox f_order_tb;
+    protected TextBox f_title_tb;
+    protected TextBox f_width_tb;
+
     public static int b_order;
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -68,7 +77,7 @@ public partial class mxzadmin_modifyimages : System.Web.UI.Page
 
             log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功更新一条切换图片信息！");
             logDAL.make(l);
-            Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listbanner.aspx&msg=恭喜！成功更新一条切换图片信息。'</script>");
+            Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listimages.aspx&msg=恭喜！成功更新一条切换图片信息。'</script>");
         }
         else
         {
@@ -77,6 +86,6 @@ public partial class mxzadmin_modifyimages : System.Web.UI.Page
     }
     protected void cancelModifyBtn_Click(object sender, EventArgs e)
     {
-        Response.Write("<script>window.location.href='listbanner.aspx'</script>");
+        Response.Write("<script>window.location.href='listimages.aspx'</script>");
     }
 }

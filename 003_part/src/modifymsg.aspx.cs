@@ -8,6 +8,17 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_modifymsg : System.Web.UI.Page
 {
+    protected Button DeleteThisBtn;
+    protected TextBox m_content_tb;
+    protected TextBox m_email_tb;
+    protected TextBox m_id_tb;
+    protected TextBox m_qq_tb;
+    protected TextBox m_tel_tb;
+    protected TextBox m_time_tb;
+    protected TextBox m_title_tb;
+    protected TextBox m_type_tb;
+    protected TextBox m_user_tb;
+
     public static int m_id;
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -20,11 +31,11 @@ public partial class admin_modifymsg : System.Web.UI.Page
                 {
                     DeleteThisBtn.Enabled = false;
                 }
-                renmevanModel.msg renmevanMsg = pririVex.msgDAL.getbyId(m_id);
-                m_id_tb.Text = renmevanMsg.m_id.ToString();
+                renmevanModel.Message renmevanMsg = pririVex.msgDAL.getbyId(m_id);
+                m_id_tb.Text = renmevanMsg.Id.ToString();
 
-                m_qq_tb.Text = renmevanMsg.m_qq;
-                m_tel_tb.Text = renmevanMsg.m_tel;
+                m_qq_tb.Text = renmevanMsg.QqNumber;
+                m_tel_tb.Text = renmevanMsg.Telephone;
                 m_time_tb.Text = renmevanMsg.m_date;
                 m_title_tb.Text = renmevanMsg.m_title;
                 m_email_tb.Text = renmevanMsg.m_email;

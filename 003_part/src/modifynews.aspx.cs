@@ -12,6 +12,15 @@ using renmevanModel;
 
 public partial class mxzadmin_modifynews : System.Web.UI.Page
 {
+    protected Button DeleteThisBtn;
+    protected TextBox NewsAuthorTB;
+    protected TextBox NewsDescriptionTB;
+    protected TextBox NewsKeyTB;
+    protected TextBox NewsNumTB;
+    protected TextBox NewsTimeTB;
+    protected TextBox NewsTitleTB;
+    protected Label newsid_label;
+
     public static int n_id;
     public static string n_content;
     protected void Page_Load(object sender, EventArgs e)

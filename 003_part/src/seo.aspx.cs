@@ -12,6 +12,16 @@ using renmevanModel;
 
 public partial class mxzadmin_seo : System.Web.UI.Page
 {
+    protected TextBox s_attachment_tb;
+    protected TextBox s_desc_tb;
+    protected TextBox s_key_tb;
+    protected TextBox s_msgtip_tb;
+    protected TextBox s_name_tb;
+    protected TextBox s_subtitle_tb;
+    protected TextBox s_title_tb;
+    protected TextBox s_tplsurl_tb;
+    protected TextBox s_url_tb;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))

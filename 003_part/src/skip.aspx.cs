@@ -10,6 +10,9 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class admin_skip : Page
 {
+    protected Label skipBottomLb;
+    protected Label skipMiddleLb;
+
     public static string skipUrl;
     public static string skipType;
     public static string skipMsg;

@@ -8,6 +8,12 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class admin_top : Page
 {
+    protected Label AdminNameLB;
+    protected Label DateLB;
+    protected Literal brideriocnlit;
+    protected Literal dhguanwanglit;
+    protected Literal dhyanshilit;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))

@@ -1,6 +1,6 @@
 using System;
 
-namespace Models
+namespace renmevanModel
 {
     [Serializable]
     public class News

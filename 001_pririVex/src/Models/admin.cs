@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-namespace Models
+namespace renmevanModel
 {
     /// <summary>
     ///admin 的摘要说明

@@ -1,4 +1,4 @@
-namespace Models
+namespace renmevanModel
 {
     public class images
     {

@@ -10,7 +10,7 @@ using pririVex;
 
 namespace belriRen
 {
-    public sealed class PageHelper
+    public sealed class renmevanData
     {
         //数据分页方法
         public static bool paged(string _obj, string _key, int _currentPage, int _pageSize, Repeater _searchR, Label _pageCountLB, LinkButton _firstLBtn, LinkButton _preLBtn, LinkButton _nextLBtn, LinkButton _lastLBtn)
@@ -43,12 +43,12 @@ namespace belriRen
 
             if (_obj == "lc")
             {
-                pdsT = pririVex.CategoryRepository.paged(_pageSize, _currentPage);
+                pdsT = pririVex.lcDAL.paged(_pageSize, _currentPage);
             }
 
             if (_obj == "searchlc")
             {
-                pdsT = pririVex.CategoryRepository.searchPaged(_key, _pageSize, _currentPage);
+                pdsT = pririVex.lcDAL.searchPaged(_key, _pageSize, _currentPage);
             }
 
             if (_obj == "msg")

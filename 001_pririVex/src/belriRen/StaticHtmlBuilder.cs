@@ -4,9 +4,9 @@ using System.Web;
 using AQ;
 namespace belriRen
 {
-    public sealed class StaticHtmlBuilder
+    public sealed class renmevanHtml
     {
-        public StaticHtmlBuilder()
+        public renmevanHtml()
         {
         }
 
@@ -28,7 +28,7 @@ namespace belriRen
 
         public static void htmlLc()
         {
-            DataTable dt = DBHelper.Query("select * from lc_t").Tables[0];
+            DataTable dt = miriNor.DbHelper.ESDsTable("select * from lc_t", "lc_t").Tables[0];
 
             AQControl aqc = new AQControl();
             // One page is rendered per category row, keyed by lc_id, all into the same output
@@ -53,7 +53,7 @@ namespace belriRen
         //生成新闻正文
         public static void htmlNews()
         {
-            DataTable dt = DBHelper.Query("select * from news_t").Tables[0];
+            DataTable dt = miriNor.DbHelper.ESDsTable("select * from news_t", "news_t").Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 // One news page per row; with an empty news_t, no pages are written.

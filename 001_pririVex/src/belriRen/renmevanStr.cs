@@ -11,7 +11,7 @@ namespace belriRen
         /// <returns>字符串型</returns>
         public static string getSuper()
         {
-            Models.admin a_admin = new Models.admin();
+            renmevanModel.admin a_admin = new renmevanModel.admin();
             return a_admin.at_super;
         }
 
@@ -31,7 +31,7 @@ namespace belriRen
         /// <returns>字符串型</returns>
         public static string getCommon()
         {
-            Models.admin a = new Models.admin();
+            renmevanModel.admin a = new renmevanModel.admin();
             return a.at_common;
         }
 

@@ -1,5 +1,5 @@
 using miriNor;
-using Models;
+using renmevanModel;
 
 using System;
 using System.Data;
@@ -9,7 +9,7 @@ using System.Data.OleDb;
 using System.Web.UI.WebControls;
 namespace pririVex
 {
-    public sealed class CategoryRepository
+    public sealed class lcDAL
     {
         #region 通过id获得详细信息 getbyId(_lc_id)
         public static Category getbyId(int _lc_id)

@@ -1,5 +1,5 @@
 using miriNor;
-using Models;
+using renmevanModel;
 
 using System;
 using System.Text;
@@ -7,7 +7,7 @@ using System.Data.OleDb;
 
 namespace pririVex
 {
-    public sealed class SeoRepository
+    public sealed class seoDAL
     {
 
         #region 通过name获得Content内容getContentbyName(_name)

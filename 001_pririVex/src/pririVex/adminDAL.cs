@@ -3,7 +3,7 @@ using System.Data.OleDb;
 using System.Web.UI.WebControls;
 
 using miriNor;
-using Models;
+using renmevanModel;
 
 namespace pririVex
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data.OleDb;
 using System.Web.UI.WebControls;
-using Models;
+using renmevanModel;
 using miriNor;
 
 

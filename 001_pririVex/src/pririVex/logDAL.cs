@@ -14,7 +14,7 @@ namespace pririVex
         /// </summary>
         /// <param name="_log"></param>
         /// <returns></returns>
-        public static bool make(Models.log _log)
+        public static bool make(renmevanModel.log _log)
         {
             //准备执行的字符串
             string _sql = "insert into log_t(l_admin,l_time,l_ip,l_done) values(?,?,?,?)";

@@ -3,7 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 using System.Web.UI.WebControls;
-using Models;
+using renmevanModel;
 using miriNor;
 
 namespace pririVex
@@ -20,7 +20,7 @@ namespace pririVex
         }
 
         //发送消息
-        public static bool make(Models.Message _msg)
+        public static bool make(renmevanModel.Message _msg)
         {
             // OleDb binds parameters by position, not by name, so this array must stay in the same
             // order as the placeholders in the values list below.
@@ -56,7 +56,7 @@ namespace pririVex
         }
 
         //根据m_id得到短信内容
-        public static Models.Message getbyId(int _m_id)
+        public static renmevanModel.Message getbyId(int _m_id)
         {
             string strSql = "select * from msg_t where m_id=" + _m_id;
             OleDbDataReader Reader = DbHelper.ESReader(strSql);
@@ -65,7 +65,7 @@ namespace pririVex
                 // The result of Read() is not checked. If no row has this id, the column reads
                 // below fail instead of returning null.
                 Reader.Read();
-                Models.Message _msgModel = new Models.Message();
+                renmevanModel.Message _msgModel = new renmevanModel.Message();
                 _msgModel.m_content = Reader["m_content"].ToString();
                 _msgModel.m_email = Reader["m_email"].ToString();
                 _msgModel.QqNumber = Reader["m_qq"].ToString();

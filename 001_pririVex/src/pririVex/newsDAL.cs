@@ -3,7 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 using System.Web.UI.WebControls;
-using Models;
+using renmevanModel;
 using miriNor;
 
 namespace pririVex
