@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" ContentType="image/gif" Inherits="post_mxzcheckcode" %>
