@@ -16,7 +16,7 @@ public sealed class Site : IDisposable
     {
         Copy(Path.Combine(Repo, "web"), Root);
         foreach (string f in Directory.GetFiles(Path.Combine(Root, "App_Data"), "*.db")) File.Delete(f);
-        File.Copy(Path.Combine(Repo, "tests", "site", "setcode.aspx"), Path.Combine(Root, "mxzadmin", "setcode.aspx"));
+        File.Copy(Path.Combine(Repo, "tests", "site", "setcode.aspx"), Path.Combine(Root, "mxzadmin", "setcode.aspx"), true);
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -59,6 +59,15 @@ public sealed class Site : IDisposable
         return b;
     }
 
+    // A browser signed in as a common admin (a_type "c"), added straight to the database.
+    public Browser Common()
+    {
+        string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("common123")));
+        if (Db("select count(*) from admin_t where a_name='commonuser'") == "0")
+            Db("insert into admin_t(a_name,a_cipher,a_type) values('commonuser','" + md5 + "','c')");
+        return Admin("commonuser", "common123");
+    }
+
     public void Dispose()
     {
         server.Kill(true);
@@ -69,7 +78,8 @@ public sealed class Site : IDisposable
     private static void Copy(string from, string to)
     {
         Directory.CreateDirectory(to);
-        foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+        foreach (string f in Directory.GetFiles(from))
+            if (!f.EndsWith("web/index.html") && !f.EndsWith("web/submiturl.html")) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
         foreach (string d in Directory.GetDirectories(from))
         {
             string name = Path.GetFileName(d);
@@ -110,6 +120,18 @@ public sealed class Browser
         else form["__EVENTTARGET"] = button;
         foreach (var (name, value) in fields) form[name] = value;
         return Send(path, new FormUrlEncodedContent(form));
+    }
+
+    // Posts the form with a file chosen in its FileUpload.
+    public string Upload(string path, string button, string fileField, string fileName, byte[] file, params (string, string)[] fields)
+    {
+        var form = Fields(Get(path));
+        form[button] = "submit";
+        foreach (var (name, value) in fields) form[name] = value;
+        var content = new MultipartFormDataContent();
+        foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
+        content.Add(new ByteArrayContent(file), fileField, fileName);
+        return Send(path, content);
     }
 
     public string Send(string path, HttpContent content) => http.PostAsync(path, content).Result.Content.ReadAsStringAsync().Result;

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="mxzadmin_listadmin" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>管理员列表</title></head>
+<body>
+    <form id="form1" runat="server">
+        <h2>管理员列表</h2>
+        <p><asp:TextBox ID="SearchTB" runat="server" /> <asp:Button ID="SearchBtn" runat="server" Text="搜索" OnClick="SearchBtn_Click" /></p>
+        <table>
+            <asp:Repeater ID="ShowAllMsgR" runat="server">
+                <HeaderTemplate><tr><th>ID</th><th>账号</th><th>类型</th></tr></HeaderTemplate>
+                <ItemTemplate><tr><td><%# Eval("a_id") %></td><td><a href="modifyadmin.aspx?a_id=<%# Eval("a_id") %>"><%# Eval("a_name") %></a></td><td><%# Eval("a_type") %></td></tr></ItemTemplate>
+            </asp:Repeater>
+        </table>
+        <p>
+            <asp:LinkButton ID="FirstLBtn" runat="server" Text="首页" OnClick="FirstLBtn_Click" />
+            <asp:LinkButton ID="PreLBtn" runat="server" Text="上一页" OnClick="PreLBtn_Click" />
+            <asp:LinkButton ID="NextLBtn" runat="server" Text="下一页" OnClick="NextLBtn_Click" />
+            <asp:LinkButton ID="LastLBtn" runat="server" Text="尾页" OnClick="LastLBtn_Click" />
+            第<asp:Label ID="CurrentPageLB" runat="server" Text="1" />页 / 共<asp:Label ID="PageCountLB" runat="server" />页
+        </p>
+    </form>
+</body>
+</html>

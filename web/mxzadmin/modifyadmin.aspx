@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="mxzadmin_modifyadmin" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>修改管理员</title></head>
+<body>
+    <form id="form1" runat="server">
+        <h2>修改管理员</h2>
+        <p>账号：<asp:TextBox ID="a_name_tb" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="a_name_tb" ErrorMessage="账号不能为空" Display="Dynamic" /></p>
+        <p>类型：<asp:DropDownList ID="a_type_ddl" runat="server"><asp:ListItem Value="s">高级管理员</asp:ListItem><asp:ListItem Value="c">普通管理员</asp:ListItem></asp:DropDownList></p>
+        <p>新密码（留空不改）：<asp:TextBox ID="a_cipher_tb" runat="server" TextMode="Password" /></p>
+        <p><asp:Button ID="YesPublishBtn" runat="server" Text="保存" OnClick="YesPublishBtn_Click" /> <asp:Button ID="CancelPublishBtn" runat="server" Text="删除此管理员" OnClick="CancelPublishBtn_Click" /></p>
+    </form>
+</body>
+</html>
