@@ -36,7 +36,7 @@ http {
         root $SITE;
         index index.html;
         location ~* ^/(bin|App_Data)/ { deny all; }
-        location ~* \.aspx$ {
+        location ~* \.(aspx|axd)$ {
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
