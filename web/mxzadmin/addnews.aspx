@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="mxzadmin_addnews" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>发布资讯</title></head>
+<body>
+    <form id="form1" runat="server">
+        <h2>发布资讯</h2>
+        <p>标题：<asp:TextBox ID="NewsTitleTB" runat="server" /></p>
+        <p>作者：<asp:TextBox ID="NewsAuthorTB" runat="server" /></p>
+        <p>阅读数：<asp:TextBox ID="NewsNumTB" runat="server" Text="0" /></p>
+        <p>时间：<asp:TextBox ID="NewsTimeTB" runat="server" /></p>
+        <p>关键词：<asp:TextBox ID="NewsKeyTB" runat="server" /></p>
+        <p>摘要：<asp:TextBox ID="NewsDescriptionTB" runat="server" TextMode="MultiLine" /></p>
+        <p>内容：<textarea name="news_ue" rows="12" cols="80"></textarea></p>
+        <p><asp:Button ID="YesPublishBtn" runat="server" Text="发布" OnClick="YesPublishBtn_Click" /> <asp:Button ID="CancelPublishBtn" runat="server" Text="返回" OnClick="CancelPublishBtn_Click" /></p>
+    </form>
+</body>
+</html>
