@@ -111,6 +111,14 @@ public sealed class Browser
 
     public string Get(string path) => Response(path).Content.ReadAsStringAsync().Result;
 
+    // As a browser that names itself: Web Forms sends validator scripts only to those it knows.
+    public string Get(string path, string userAgent)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Get, path);
+        request.Headers.UserAgent.ParseAdd(userAgent);
+        return http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
+    }
+
     // button: a submit button's name, or a LinkButton's id (posted as __EVENTTARGET).
     public string Post(string path, string button, params (string, string)[] fields)
     {
