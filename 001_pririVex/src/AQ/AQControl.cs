@@ -62,7 +62,7 @@ namespace AQ
 
             string target = server.MapPath("~/" + _file);
             Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.WriteAllText(target, html, Encoding.UTF8);
+            File.WriteAllText(target, html, new UTF8Encoding(false));
         }
 
         private static string renderList(string _list, string _body, string _id)

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" ContentType="image/gif" Inherits="mxzashx_getcode" %>
