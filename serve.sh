@@ -11,7 +11,8 @@ if [ ! -f web/bin/site.dll ] || [ -n "$(find 001_pririVex 002_part 003_part stub
 fi
 [ -f "$SITE/App_Data/site.db" ] || sqlite3 "$SITE/App_Data/site.db" < "$SITE/App_Data/schema.sql"
 
-RUN=$(mktemp -d)
+RUN="$SITE/App_Data/run"
+rm -rf "$RUN" && mkdir -p "$RUN"
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$RUN"' EXIT
 trap 'exit 0' INT TERM
 cat > "$RUN/nginx.conf" <<CONF

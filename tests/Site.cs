@@ -83,7 +83,7 @@ public sealed class Site : IDisposable
         foreach (string d in Directory.GetDirectories(from))
         {
             string name = Path.GetFileName(d);
-            if (from == Path.Combine(Repo, "web") && name is "our" or "help" or "daohang" or "news") continue;
+            if (name == "run" || from == Path.Combine(Repo, "web") && name is "our" or "help" or "daohang" or "news") continue;
             Copy(d, Path.Combine(to, name));
         }
     }
