@@ -14,14 +14,14 @@ public class NewsTests : IClassFixture<Site>
         Assert.Contains("资讯内容不能为空", Publish(b, "空内容", ""));
         Assert.Equal("0", site.Db("select count(*) from news_t where n_title='空内容'"));
 
-        Assert.Contains("skip.aspx?type=okhandle&url=listnews.aspx", Publish(b, "Alpha news", "plain text", new string('k', 90), new string('d', 120)));
+        Assert.Contains("skip.aspx?type=okhandle&url=listnews.aspx", Publish(b, "Alpha's @home news", "plain text", new string('k', 90), new string('d', 120)));
         Publish(b, "Beta news", "<p>Some <b>bold</b> text</p>");
-        Assert.Equal("80|100", site.Db("select length(n_key), length(n_description) from news_t where n_title='Alpha news'"));
+        Assert.Equal("80|100", site.Db("select length(n_key), length(n_description) from news_t where n_title like 'Alpha%'"));
         Assert.Equal("<p>Some <b>bold</b> text</p>", site.Db("select n_content from news_t where n_title='Beta news'"));
         string list = b.Get("mxzadmin/listnews.aspx");
-        Assert.True(list.IndexOf("Beta news") < list.IndexOf("Alpha news"));
+        Assert.True(list.IndexOf("Beta news") < list.IndexOf("Alpha's @home news"));
         string found = b.Post("mxzadmin/listnews.aspx", "SearchBtn", ("SearchTB", "Alpha"));
-        Assert.Contains("Alpha news", found);
+        Assert.Contains("Alpha's @home news", found);
         Assert.DoesNotContain("Beta news", found);
 
         string id = site.Db("select n_id from news_t where n_title='Beta news'");
