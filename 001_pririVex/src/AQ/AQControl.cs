@@ -47,7 +47,8 @@ namespace AQ
             HttpServerUtility server = HttpContext.Current.Server;
             string html = File.ReadAllText(server.MapPath("~/" + _tpl), Encoding.UTF8);
 
-            html = listTag.Replace(html, m => renderList(m.Groups[1].Value, m.Groups[2].Value, _id));
+            Dictionary<string, DataTable> tables = new Dictionary<string, DataTable>();
+            html = listTag.Replace(html, m => renderList(m.Groups[1].Value, m.Groups[2].Value, _id, tables));
 
             Dictionary<string, string> seo = new Dictionary<string, string>();
             html = keyTag.Replace(html, m =>
@@ -65,7 +66,8 @@ namespace AQ
             File.WriteAllText(target, html, new UTF8Encoding(false));
         }
 
-        private static string renderList(string _list, string _body, string _id)
+        //同一模板中同名列表只读一次数据表
+        private static string renderList(string _list, string _body, string _id, Dictionary<string, DataTable> _tables)
         {
             string sql;
             string idColumn = null;
@@ -90,7 +92,11 @@ namespace AQ
                     return string.Empty;
             }
 
-            DataTable dt = miriNor.DbHelper.ESDsTable(sql, _list).Tables[_list];
+            if (!_tables.ContainsKey(_list))
+            {
+                _tables[_list] = miriNor.DbHelper.ESDsTable(sql, _list).Tables[_list];
+            }
+            DataTable dt = _tables[_list];
             StringBuilder sb = new StringBuilder();
             foreach (DataRow row in dt.Rows)
             {
