@@ -185,6 +185,11 @@ namespace System.Data.OleDb
             command = _command;
         }
 
+        public OleDbCommand SelectCommand
+        {
+            get { return command; }
+        }
+
         public int Fill(DataSet _ds)
         {
             return Fill(_ds, "Table");

@@ -26,6 +26,22 @@ public class LoginTests : IClassFixture<Site>
         Assert.Contains("content=\"2;url=login.aspx\"", b.Get("mxzadmin/skip.aspx?type=overdue&url=null&msg=null"));
     }
 
+    [Fact]
+    public void SignsInWithTheNameAndPasswordAsTyped()
+    {
+        site.Admin().Post("mxzadmin/addadmin.aspx", "YesPublishBtn", ("a_name_tb", "editor_01"), ("a_cipher_tb", "password1"), ("a_type_ddl", "c"));
+        Assert.Contains("skip.aspx?type=login", site.Browser().SignIn("editor_01", "password1"));
+    }
+
+    [Fact]
+    public void EndsTheSessionOfADeletedAdmin()
+    {
+        site.Db("insert into admin_t(a_name,a_cipher,a_type) select a_name || '2', a_cipher, a_type from admin_t where a_name='siteadmin'");
+        Browser b = site.Admin("siteadmin2");
+        site.Db("delete from admin_t where a_name='siteadmin2'");
+        Assert.Contains("skip.aspx?type=overdue", b.Get("mxzadmin/login.aspx"));
+    }
+
     [Theory]
     [InlineData("", "siteadmin123", "24680", "账号不能为空")]
     [InlineData("siteadmin", "", "24680", "密码不能为空")]

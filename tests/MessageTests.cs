@@ -25,6 +25,7 @@ public class MessageTests : IClassFixture<Site>
             new[] { "m_id_tb", "m_user_tb", "m_type_tb", "m_title_tb", "m_content_tb", "m_tel_tb", "m_email_tb", "m_qq_tb", "m_time_tb" }.Select(f => shown[f]));
         Assert.Contains("成功删除一条留言信息", b.Post("mxzadmin/modifymsg.aspx?m_id=" + id, "DeleteThisBtn"));
         Assert.Equal("0", site.Db("select count(*) from msg_t where m_id=" + id));
+        Assert.Contains("skip.aspx?type=no&url=listmsg.aspx", b.Get("mxzadmin/modifymsg.aspx?m_id=" + id));
 
         Assert.Contains("skip.aspx?type=okhandle&url=listmsg.aspx", b.Post("mxzadmin/listmsg.aspx", "DeleteAllLBtn"));
         Assert.Equal("0", site.Db("select count(*) from msg_t"));
@@ -55,6 +56,7 @@ public class MessageTests : IClassFixture<Site>
         string uploaded = b.Upload("mxzadmin/modifyimages.aspx?b_order=2", "f_img_btn", "f_img_fu", "sunrise.png", png);
         Assert.Equal("images/banner/sunrise.png", Browser.Fields(uploaded)["f_img_tb"]);
         Assert.Equal(png, File.ReadAllBytes(Path.Combine(site.Root, "images", "banner", "sunrise.png")));
+        Assert.Equal("images/banner/DUSK.PNG", Browser.Fields(b.Upload("mxzadmin/modifyimages.aspx?b_order=2", "f_img_btn", "f_img_fu", "DUSK.PNG", png))["f_img_tb"]);
 
         Assert.Contains("skip.aspx?type=okhandle&url=listimages.aspx", b.Post("mxzadmin/modifyimages.aspx?b_order=2", "UpdateBtn",
             ("f_img_tb", "images/banner/sunrise.png"), ("f_alt_tb", "Sunrise"), ("f_title_tb", "Morning"), ("b_url_tb", "/news/index.html")));

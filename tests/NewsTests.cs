@@ -32,6 +32,7 @@ public class NewsTests : IClassFixture<Site>
         Assert.Equal("Gamma news|<p>Some <b>bold</b> text</p>", site.Db("select n_title, n_content from news_t where n_id=" + id));
         Assert.Contains("成功删除一条站长资讯", b.Post("mxzadmin/modifynews.aspx?n_id=" + id, "DeleteThisBtn"));
         Assert.Equal("0", site.Db("select count(*) from news_t where n_id=" + id));
+        Assert.Contains("skip.aspx?type=no&url=listnews.aspx", b.Get("mxzadmin/modifynews.aspx?n_id=" + id));
 
         Assert.Contains("skip.aspx?type=okhandle&url=listnews.aspx", b.Post("mxzadmin/listnews.aspx", "DeleteAllLBtn"));
         Assert.Equal("0", site.Db("select count(*) from news_t"));

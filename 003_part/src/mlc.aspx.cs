@@ -35,6 +35,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
                 int id = Convert.ToInt32(Request.QueryString["lc_id"].ToString());
                 ViewState["lc_id"] = id;
                 renmevanModel.Category _lc = pririVex.lcDAL.getbyId(id);
+                if (_lc == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=llc.aspx&msg=这种链接类别不存在。'</script>"); return; }
 
                 //初始化界面
                 this.lc_id_tb.Text = _lc.lc_id.ToString();

@@ -36,6 +36,7 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
             {
                 belriRen.renmevanData.ddlDataBind(l_lcid_ddl, pririVex.lcDAL.getDsTable("select * from lc_t", "lc_t"), "lc_name", "lc_id");
                 renmevanModel.link mylink = pririVex.linkDAL.getbyId(l_id);
+                if (mylink == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=llink.aspx&msg=这条链接不存在。'</script>"); return; }
                 l_id_tb.Text = mylink.l_id.ToString();
                 l_name_tb.Text = mylink.l_name.ToString();
                 l_url_tb.Text = mylink.l_url.ToString();

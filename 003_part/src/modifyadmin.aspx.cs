@@ -29,6 +29,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
                 int id = Convert.ToInt32(Request.QueryString["a_id"].ToString());
                 ViewState["a_id"] = id;
                 renmevanModel.admin _admin = pririVex.adminDAL.getById(id);
+                if (_admin == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=listadmin.aspx&msg=这个管理员账号不存在。'</script>"); return; }
 
                 this.a_name_tb.Text = _admin.a_name.ToString();
 

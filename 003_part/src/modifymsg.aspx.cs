@@ -32,6 +32,7 @@ public partial class admin_modifymsg : System.Web.UI.Page
                     DeleteThisBtn.Enabled = false;
                 }
                 renmevanModel.Message renmevanMsg = pririVex.msgDAL.getbyId(m_id);
+                if (renmevanMsg == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=listmsg.aspx&msg=这条留言信息不存在。'</script>"); return; }
                 m_id_tb.Text = renmevanMsg.Id.ToString();
 
                 m_qq_tb.Text = renmevanMsg.QqNumber;

@@ -35,6 +35,7 @@ public partial class mxzadmin_modifynews : System.Web.UI.Page
             {
                 n_id = int.Parse(Request.QueryString["n_id"].ToString());
                 News n = newsDAL.getNewsByIDToNews(n_id);
+                if (n == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=listnews.aspx&msg=这条站长资讯不存在。'</script>"); return; }
                 newsid_label.Text = n.n_id.ToString();
                 NewsAuthorTB.Text = n.n_author.ToString();
                 n_content = n.n_content.ToString();

@@ -43,7 +43,7 @@ namespace belriRen
             if (_fu.PostedFile.FileName != string.Empty)
             {
                 //从_fu.PostedFile.FileName中获取扩展名和文件名
-                string FileExt = Path.GetExtension(_fu.FileName);
+                string FileExt = Path.GetExtension(_fu.FileName).ToLowerInvariant();
                 string FileName = Path.GetFileName(_fu.FileName);
 
                 //判断图片格式

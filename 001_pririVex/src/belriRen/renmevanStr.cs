@@ -101,24 +101,13 @@ namespace belriRen
         }
 
         /// <summary>
-        /// sql过滤字符串(防注入)
+        /// sql字符串(防注入由数据类转义单引号完成；删除关键字会改坏正常的账号、密码和搜索词，这里原样返回)
         /// </summary>
         /// <param name="_key"></param>
         /// <returns></returns>
         public static string sqlInjection(string _key)
         {
-            //注入关键字
-            string[] keys = { "'", "=", "%", "#", "_", "where", "insert", "update", "delete", "select", "and", "or" };
-
-            //循环删除注入关键字
-            string key = _key;
-            for (int i = 0; i < keys.Length; i++)
-            {
-                key = key.Replace(keys[i], "");
-            }
-
-            //返回消除注入关键字后的字符串
-            return key;
+            return _key;
         }
     }
 }

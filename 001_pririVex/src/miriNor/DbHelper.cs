@@ -174,7 +174,15 @@ namespace miriNor
             oleCmd = new OleDbCommand(_sql, oleConn);
 
             oleConn.Open();
-            oleDReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                oleDReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                oleConn.Dispose();
+                throw;
+            }
 
             return oleDReader;
         }
@@ -204,7 +212,15 @@ namespace miriNor
             }
 
             oleConn.Open();
-            oleDReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                oleDReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                oleConn.Dispose();
+                throw;
+            }
 
             return oleDReader;
         }
@@ -225,7 +241,15 @@ namespace miriNor
             oleCmd.CommandType = CommandType.StoredProcedure;
 
             oleConn.Open();
-            oleDataReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                oleDataReader = oleCmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                oleConn.Dispose();
+                throw;
+            }
 
             return oleDataReader;
         }
@@ -249,6 +273,7 @@ namespace miriNor
             {
                 oleConn = new OleDbConnection(oledbConnStr);
                 oleAdapter = new OleDbDataAdapter(procedureName, oleConn);
+                oleAdapter.SelectCommand.CommandType = CommandType.StoredProcedure;
                 ds = new DataSet();
 
                 oleAdapter.Fill(ds);
@@ -388,6 +413,7 @@ namespace miriNor
             {
                 oleConn = new OleDbConnection(oledbConnStr);
                 oleAdapter = new OleDbDataAdapter(procedureName, oleConn);
+                oleAdapter.SelectCommand.CommandType = CommandType.StoredProcedure;
                 ds = new DataSet();
 
                 oleAdapter.Fill(ds, tableName);
@@ -547,7 +573,8 @@ namespace miriNor
 
 
                 oleConn.Open();
-                int paraInt = int.Parse(oleCmd.ExecuteScalar().ToString());
+                object scalar = oleCmd.ExecuteScalar();
+                int paraInt = (scalar == null || scalar == System.DBNull.Value) ? 0 : int.Parse(scalar.ToString());
                 return paraInt;
             }
             finally
@@ -584,7 +611,8 @@ namespace miriNor
 
 
                 oleConn.Open();
-                int paraInt = int.Parse(oleCmd.ExecuteScalar().ToString());
+                object scalar = oleCmd.ExecuteScalar();
+                int paraInt = (scalar == null || scalar == System.DBNull.Value) ? 0 : int.Parse(scalar.ToString());
                 return paraInt;
             }
             finally
@@ -618,7 +646,8 @@ namespace miriNor
                 oleCmd.CommandType = CommandType.Text;
 
                 oleConn.Open();
-                int paraInt = int.Parse(oleCmd.ExecuteScalar().ToString());
+                object scalar = oleCmd.ExecuteScalar();
+                int paraInt = (scalar == null || scalar == System.DBNull.Value) ? 0 : int.Parse(scalar.ToString());
                 return paraInt;
             }
             finally

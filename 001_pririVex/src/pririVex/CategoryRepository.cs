@@ -17,7 +17,8 @@ namespace pririVex
             OleDbDataReader dr = null;
             using (dr = DbHelper.ESReader("select * from lc_t where lc_id=" + _lc_id))
             {
-                dr.Read();
+                if (!dr.Read())
+                    return null;
                 Category _lc = new Category();
                 _lc.lc_id = int.Parse(dr["lc_id"].ToString());
                 _lc.lc_order = int.Parse(dr["lc_order"].ToString());

@@ -62,7 +62,8 @@ namespace pririVex
             OleDbDataReader dr = null;
             using (dr = DbHelper.ESReader("select * from admin_t where a_id="+_a_id))
             {
-                dr.Read();
+                if (!dr.Read())
+                    return null;
                 admin _admin = new admin();
                 _admin.a_name = dr["a_name"].ToString();
                 _admin.a_cipher = dr["a_cipher"].ToString();
@@ -110,7 +111,8 @@ namespace pririVex
             OleDbDataReader dr = null;
             using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "' and a_cipher='" + Escape(_a_cipher) + "' and a_type='" + Escape(_a_type) + "'"))
             {
-                dr.Read();
+                if (!dr.Read())
+                    return null;
                 admin _admin = new admin();
                 _admin.a_name = dr["a_name"].ToString();
                 _admin.a_cipher = dr["a_cipher"].ToString();

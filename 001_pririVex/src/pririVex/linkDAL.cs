@@ -32,9 +32,9 @@ namespace pririVex
             OleDbDataReader Reader = DbHelper.ESReader(strSql);
             using (Reader)
             {
-                // Read() is unchecked, so a missing l_id throws on the first field read rather
-                // than returning null.
-                Reader.Read();
+                // A missing l_id yields null.
+                if (!Reader.Read())
+                    return null;
                 link _linkModel = new link();
                 _linkModel.l_name = Reader["l_name"].ToString();
                 _linkModel.l_url = Reader["l_url"].ToString();

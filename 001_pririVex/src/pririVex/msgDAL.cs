@@ -62,9 +62,9 @@ namespace pririVex
             OleDbDataReader Reader = DbHelper.ESReader(strSql);
             using (Reader)
             {
-                // The result of Read() is not checked. If no row has this id, the column reads
-                // below fail instead of returning null.
-                Reader.Read();
+                // No row has this id: there is no message.
+                if (!Reader.Read())
+                    return null;
                 renmevanModel.Message _msgModel = new renmevanModel.Message();
                 _msgModel.m_content = Reader["m_content"].ToString();
                 _msgModel.m_email = Reader["m_email"].ToString();

@@ -84,8 +84,9 @@ namespace pririVex
             using (Reader)
             {
 
-                // Read() is not checked, so a missing id throws on the first column read.
-                Reader.Read();
+                // A missing id yields no news.
+                if (!Reader.Read())
+                    return null;
                 News _NewsModel = new News();
                 _NewsModel.n_author = Reader["n_author"].ToString();
                 _NewsModel.n_content = Reader["n_content"].ToString();
