@@ -70,11 +70,14 @@ public class StaticPagesTests : IClassFixture<Site>
         Assert.Contains("<form method=\"post\" action=\"/mxzajax/mxzashx_make.aspx\">", form);
         var code = visitor.Response("mxzajax/mxzashx_getcode.aspx");
         Assert.Equal("image/gif", code.Content.Headers.ContentType.MediaType);
-        Assert.Contains(code.Headers.GetValues("Set-Cookie"), c => c.StartsWith("mxzcheckcode="));
+        Assert.DoesNotContain(code.Headers.GetValues("Set-Cookie"), c => c.StartsWith("mxzcheckcode="));
 
         var fields = Browser.Fields(form);
         fields["musertb"] = "Visitor"; fields["mtitletb"] = "Add my site"; fields["mcontenttb"] = "Please add http://mine.example/";
-        fields["mteltb"] = "555-0199"; fields["memailtb"] = "me@mine.example"; fields["mqqtb"] = "888";
+        fields["mteltb"] = "555-0199"; fields["memailtb"] = "me@mine.example"; fields["mqqtb"] = "888"; fields["mcodetb"] = "97531";
+        Assert.Contains("验证码错误", visitor.Send("mxzajax/mxzashx_make.aspx", new FormUrlEncodedContent(fields)));
+        Assert.Equal("0", site.Db("select count(*) from msg_t"));
+        visitor.Get("mxzadmin/setcode.aspx?code=97531");
         DateTime before = DateTime.Now.AddSeconds(-1);
         string sent = visitor.Send("mxzajax/mxzashx_make.aspx", new FormUrlEncodedContent(fields));
         Assert.Contains("window.parent.location.href='/submiturl.html'", sent);

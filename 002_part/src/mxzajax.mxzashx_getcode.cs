@@ -81,9 +81,9 @@ public partial class mxzashx_getcode : System.Web.UI.Page
 
         }
 
-        //将验证码写入Cookie
+        //将验证码写入Session，不发给访客
 
-        Response.Cookies.Add(new HttpCookie("mxzcheckcode", checkCode.ToString()));
+        Session["mxzcheckcode"] = checkCode;
 
 
 
@@ -163,13 +163,31 @@ public partial class mxzashx_getcode : System.Web.UI.Page
 
         g.DrawString(CreateCheckCodeString(), font, brush, rect);
 
-        b.Save(Response.OutputStream, ImageFormat.Gif);
+        try
 
+        {
 
+            b.Save(Response.OutputStream, ImageFormat.Gif);
 
-        g.Dispose();
+        }
 
-        b.Dispose();
+        finally
+
+        {
+
+            g.Dispose();
+
+            b.Dispose();
+
+            font.Dispose();
+
+            brush.Dispose();
+
+            p1.Dispose();
+
+            p2.Dispose();
+
+        }
 
 
 

@@ -104,6 +104,18 @@ public partial class mxzashx_make :  System.Web.UI.Page
 
     {
 
+        //核对验证码
+
+        if (!renmevanData.sesExist("mxzcheckcode") || renmevanData.sesGetValue("mxzcheckcode") != Request.Form["mcodetb"])
+
+        {
+
+            Response.Write("<script>alert('验证码错误，请重新输入。');history.back();</script>");
+
+            return;
+
+        }
+
         Message model = new Message();
 
         model.m_user = Request.Form["musertb"].ToString();
