@@ -65,6 +65,17 @@ public class AdminTests : IClassFixture<Site>
     }
 
     [Fact]
+    public void ACommonAdminChangesAndAddsNoAdmin()
+    {
+        Browser b = site.Common();
+        string id = site.Db("select a_id from admin_t where a_name='siteadmin'"), cipher = site.Db("select a_cipher from admin_t where a_id=" + id);
+        b.Post("mxzadmin/modifyadmin.aspx?a_id=" + id, "YesPublishBtn", ("a_cipher_tb", "taken1234"));
+        Assert.Equal(cipher, site.Db("select a_cipher from admin_t where a_id=" + id));
+        Add(b, "climber1", "secret123", "s");
+        Assert.Equal("0", site.Db("select count(*) from admin_t where a_name='climber1'"));
+    }
+
+    [Fact]
     public void ChangesTheOwnPasswordOnlyWithTheRightOldOne()
     {
         Add(site.Admin(), "cipher01", "oldpass11");

@@ -14,6 +14,7 @@ public class LinkTests : IClassFixture<Site>
         string found = b.Post("mxzadmin/llc.aspx", "SearchBtn", ("SearchTB", "engines"));
         Assert.Contains("Search engines", found);
         Assert.DoesNotContain("News sites", found);
+        Assert.DoesNotContain("Search engines", site.Browser().Post("mxzadmin/llc.aspx", "SearchBtn", ("SearchTB", "engines")));
 
         string id = site.Db("select lc_id from lc_t where lc_name='Search engines'");
         string shown = b.Get("mxzadmin/mlc.aspx?lc_id=" + id);
@@ -76,6 +77,9 @@ public class LinkTests : IClassFixture<Site>
         Browser b = site.Common();
         Assert.Contains("<a id=\"DeleteAllLBtn\" class=\"aspNetDisabled\">", b.Get("mxzadmin/llink.aspx"));
         Assert.Contains("<a id=\"DeleteAllLBtn\" class=\"aspNetDisabled\">", b.Get("mxzadmin/llc.aspx"));
-        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/mlink.aspx?l_id=" + site.Db("select l_id from link_t where l_name='Kept'")));
+        string id = site.Db("select l_id from link_t where l_name='Kept'");
+        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/mlink.aspx?l_id=" + id));
+        b.Post("mxzadmin/mlink.aspx?l_id=" + id, "DeleteThisBtn");
+        Assert.Equal("1", site.Db("select count(*) from link_t where l_id=" + id));
     }
 }

@@ -34,6 +34,14 @@ public class LoginTests : IClassFixture<Site>
     }
 
     [Fact]
+    public void ACodeServesOneTry()
+    {
+        Browser b = site.Browser();
+        Assert.Contains("用户名或者密码错误", b.SignIn("siteadmin", "wrongpass"));
+        Assert.Contains("验证码错误", b.Post("mxzadmin/login.aspx", "login_btn", ("a_name_tb", "siteadmin"), ("a_cipher_tb", "siteadmin123"), ("mxzcheckcode_tb", "24680")));
+    }
+
+    [Fact]
     public void EndsTheSessionOfADeletedAdmin()
     {
         site.Db("insert into admin_t(a_name,a_cipher,a_type) select a_name || '2', a_cipher, a_type from admin_t where a_name='siteadmin'");

@@ -83,6 +83,9 @@ public class MessageTests : IClassFixture<Site>
         Browser b = site.Common();
         Assert.Contains("<a id=\"DeleteAllLBtn\" class=\"aspNetDisabled\">", b.Get("mxzadmin/listmsg.aspx"));
         Assert.Contains("<a id=\"DeleteAllLBtn\" class=\"aspNetDisabled\">", b.Get("mxzadmin/listlog.aspx"));
-        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/modifymsg.aspx?m_id=" + site.Db("select m_id from msg_t where m_title='Kept question'")));
+        string id = site.Db("select m_id from msg_t where m_title='Kept question'");
+        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/modifymsg.aspx?m_id=" + id));
+        b.Post("mxzadmin/modifymsg.aspx?m_id=" + id, "DeleteThisBtn");
+        Assert.Equal("1", site.Db("select count(*) from msg_t where m_id=" + id));
     }
 }

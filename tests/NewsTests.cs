@@ -41,11 +41,27 @@ public class NewsTests : IClassFixture<Site>
     }
 
     [Fact]
+    public void SavesTheItemItsPageShows()
+    {
+        site.Db("insert into news_t(n_title,n_content,n_time,n_author,n_reader,n_key,n_description) values('First item','c','t','a',0,'k','d'),('Other item','c','t','a',0,'k','d')");
+        string first = site.Db("select n_id from news_t where n_title='First item'");
+        Browser b = site.Admin();
+        var form = Browser.Fields(b.Get("mxzadmin/modifynews.aspx?n_id=" + first));
+        b.Get("mxzadmin/modifynews.aspx?n_id=" + site.Db("select n_id from news_t where n_title='Other item'"));
+        form["SaveModifyBtn"] = "submit"; form["NewsTitleTB"] = "First edited";
+        b.Send("mxzadmin/modifynews.aspx?n_id=" + first, new FormUrlEncodedContent(form));
+        Assert.Equal("First edited|Other item", site.Db("select group_concat(n_title, '|') from (select n_title from news_t where n_title like '% item' or n_title like '% edited' order by n_id)"));
+    }
+
+    [Fact]
     public void ACommonAdminCannotDeleteNews()
     {
         site.Db("insert into news_t(n_title,n_content,n_time,n_author,n_reader,n_key,n_description) values('Kept','c','t','a',0,'k','d')");
         Browser b = site.Common();
         Assert.Contains("<a id=\"DeleteAllLBtn\" class=\"aspNetDisabled\">", b.Get("mxzadmin/listnews.aspx"));
-        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/modifynews.aspx?n_id=" + site.Db("select n_id from news_t where n_title='Kept'")));
+        string id = site.Db("select n_id from news_t where n_title='Kept'");
+        Assert.Matches("<input[^>]*name=\"DeleteThisBtn\"[^>]*disabled", b.Get("mxzadmin/modifynews.aspx?n_id=" + id));
+        b.Post("mxzadmin/modifynews.aspx?n_id=" + id, "DeleteThisBtn");
+        Assert.Equal("1", site.Db("select count(*) from news_t where n_id=" + id));
     }
 }

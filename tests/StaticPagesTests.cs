@@ -58,6 +58,9 @@ public class StaticPagesTests : IClassFixture<Site>
             Assert.Contains("恭喜！操作全部完成。", b.Post("mxzadmin/makehtml.aspx", button));
             Assert.Equal(own.Split(' '), files.Where(f => File.Exists(Path.Combine(site.Root, f))));
         }
+        File.Delete(Path.Combine(site.Root, "index.html"));
+        site.Browser().Post("mxzadmin/makehtml.aspx", "IndexBtn");
+        Assert.False(File.Exists(Path.Combine(site.Root, "index.html")));
     }
 
     [Fact]

@@ -15,12 +15,13 @@ public partial class mxzadmin_addadmin : System.Web.UI.Page
     protected TextBox a_cipher_tb;
     protected TextBox a_name_tb;
     protected DropDownList a_type_ddl;
+    protected Button YesPublishBtn;
 
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
         {
-
+            if (renmevanData.sesIsCadmin("renmevan9x_a_type")) { YesPublishBtn.Enabled = false; }
         }
         else
         {
@@ -29,7 +30,7 @@ public partial class mxzadmin_addadmin : System.Web.UI.Page
     }
     protected void YesPublishBtn_Click(object sender, EventArgs e)
     {
-        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name") && !renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             admin ad = new admin();
             if (a_cipher_tb.Text.Trim().Length < 6 || a_cipher_tb.Text.Trim().Length >= 21)

@@ -19,7 +19,10 @@ public partial class mxzadmin_addnews : Page
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
-            NewsTimeTB.Text = System.DateTime.Now.ToString();
+            if (!IsPostBack)
+            {
+                NewsTimeTB.Text = System.DateTime.Now.ToString();
+            }
         }
         else 
         {

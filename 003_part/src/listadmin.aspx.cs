@@ -26,7 +26,11 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
     /// True，代表查询当前列表。
     /// false，代表查询搜索出来的列表。
     /// </summary>
-    public static bool lBtnFlag = true;
+    public bool lBtnFlag
+    {
+        get { return (bool)(ViewState["lBtnFlag"] ?? true); }
+        set { ViewState["lBtnFlag"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
@@ -39,6 +43,7 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         else
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     /// <summary>
@@ -50,6 +55,7 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
     {
         if (SearchTB.Text == string.Empty)
         {
+            lBtnFlag = true;
             msgPaged();
         }
         else
@@ -123,7 +129,7 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
     }
     protected void DeleteAllLBtn_Click(object sender, EventArgs e)
     {
-        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name") && !renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             msgDAL.delete();
             log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有留言信息！");

@@ -18,7 +18,11 @@ public partial class admin_listlog : Page
     protected TextBox SearchTB;
     protected Repeater ShowAllLogR;
 
-    public static bool LBtnFlag = true;
+    public bool LBtnFlag
+    {
+        get { return (bool)(ViewState["LBtnFlag"] ?? true); }
+        set { ViewState["LBtnFlag"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
@@ -35,12 +39,14 @@ public partial class admin_listlog : Page
         else 
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     protected void SearchBtn_Click(object sender, EventArgs e)
     {
         if (SearchTB.Text == string.Empty)
         {
+            LBtnFlag = true;
             logPaged();
             return;
         }

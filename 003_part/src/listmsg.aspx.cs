@@ -27,7 +27,11 @@ public partial class admin_listmsg : System.Web.UI.Page
     /// True，代表查询当前消息列表。
     /// false，代表查询搜索出来的列表。
     /// </summary>
-    public static bool lBtnFlag = true;
+    public bool lBtnFlag
+    {
+        get { return (bool)(ViewState["lBtnFlag"] ?? true); }
+        set { ViewState["lBtnFlag"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
@@ -42,6 +46,7 @@ public partial class admin_listmsg : System.Web.UI.Page
         else
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     /// <summary>
@@ -53,6 +58,7 @@ public partial class admin_listmsg : System.Web.UI.Page
     {
         if (SearchTB.Text == string.Empty)
         {
+            lBtnFlag = true;
             msgPaged();
         }
         else

@@ -18,7 +18,11 @@ public partial class mxzadmin_llc : System.Web.UI.Page
     protected TextBox SearchTB;
     protected Repeater ShowAllMsgR;
 
-    public static bool lBtnFlag = true;
+    public bool lBtnFlag
+    {
+        get { return (bool)(ViewState["lBtnFlag"] ?? true); }
+        set { ViewState["lBtnFlag"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
@@ -35,12 +39,14 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         else
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     protected void SearchBtn_Click(object sender, EventArgs e)
     {
         if (SearchTB.Text == string.Empty)
         {
+            lBtnFlag = true;
             msgPaged();
         }
         else

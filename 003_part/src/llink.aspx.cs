@@ -18,7 +18,11 @@ public partial class mxzadmin_llink : Page
     protected TextBox SearchTB;
     protected Repeater ShowAllNewsR;
 
-    public static bool LBtnFlag = true;
+    public bool LBtnFlag
+    {
+        get { return (bool)(ViewState["LBtnFlag"] ?? true); }
+        set { ViewState["LBtnFlag"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
@@ -35,6 +39,7 @@ public partial class mxzadmin_llink : Page
         else 
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     protected void SearchBtn_Click(object sender, EventArgs e)

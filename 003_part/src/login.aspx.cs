@@ -69,14 +69,16 @@ public partial class mxzadmin_login : Page
         }
         else
         {
-            if (belriRen.renmevanData.sesGetValue("mxzcheckcode") != mxzcheckcode_tb.Text.Trim())
+            if (!belriRen.renmevanData.sesExist("mxzcheckcode") || belriRen.renmevanData.sesGetValue("mxzcheckcode") != mxzcheckcode_tb.Text.Trim())
             {
+                belriRen.renmevanData.sesReset("mxzcheckcode");
                 error_lb.Visible = true;
                 error_lb.Text = "出错了！验证码错误。";
                 return;
             }
             else
             {
+                belriRen.renmevanData.sesReset("mxzcheckcode");
                 renmevanModel.admin admin = new renmevanModel.admin();
                 admin = pririVex.adminDAL.getbyNameAndCipher(belriRen.renmevanStr.sqlInjection(a_name_tb.Text.Trim()), belriRen.renmevanStr.getMD5Encrypt(belriRen.renmevanStr.sqlInjection(a_cipher_tb.Text.Trim())));
                 if (admin != null)

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class admin_makehtml : System.Web.UI.Page
 {
-    public static string handleResult;
+    public string handleResult;
 
     protected Literal htmlstep_lit;
     protected Button IndexBtn;
@@ -33,6 +33,7 @@ public partial class admin_makehtml : System.Web.UI.Page
         else
         {
             Response.Write("<script>window.parent.location.href='skip.aspx?type=overdue&url=null&msg=null'</script>");
+            Response.End();
         }
     }
     

@@ -22,7 +22,7 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
     protected DropDownList l_tj_ddl;
     protected TextBox l_url_tb;
 
-    public static int l_id;
+    public int l_id;
     protected void Page_Load(object sender, EventArgs e)
     {
         l_id = int.Parse(Request.QueryString["l_id"].ToString());
@@ -131,7 +131,7 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
     }
     protected void DeleteThisBtn_Click(object sender, EventArgs e)
     {
-        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             pririVex.linkDAL.deletebyId(l_id);
             renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除一条链接！");

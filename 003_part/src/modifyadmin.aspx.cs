@@ -23,6 +23,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
     {
         if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
         {
+            if (belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")) { YesPublishBtn.Enabled = false; CancelPublishBtn.Enabled = false; }
             if (!Page.IsPostBack)
             {
                 // 初始化页面
@@ -49,7 +50,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
     }
     protected void YesPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")))
         {
             // 事件
             int id = Convert.ToInt32(ViewState["a_id"]);
@@ -98,7 +99,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
     }
     protected void CancelPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")))
         {
             // 事件
             pririVex.adminDAL.deletebyId(Convert.ToInt32(ViewState["a_id"]));

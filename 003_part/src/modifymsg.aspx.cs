@@ -19,7 +19,7 @@ public partial class admin_modifymsg : System.Web.UI.Page
     protected TextBox m_type_tb;
     protected TextBox m_user_tb;
 
-    public static int m_id;
+    public int m_id;
     protected void Page_Load(object sender, EventArgs e)
     {
         m_id = int.Parse(Request.QueryString["m_id"]);
@@ -52,7 +52,7 @@ public partial class admin_modifymsg : System.Web.UI.Page
     }
     protected void DeleteThisBtn_Click(object sender, EventArgs e)
     {
-        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             pririVex.msgDAL.deletebyId(m_id);
             renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "提示：成功删除一条留言信息！");

@@ -21,8 +21,8 @@ public partial class mxzadmin_modifynews : System.Web.UI.Page
     protected TextBox NewsTitleTB;
     protected Label newsid_label;
 
-    public static int n_id;
-    public static string n_content;
+    public int n_id;
+    public string n_content;
     protected void Page_Load(object sender, EventArgs e)
     {
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
@@ -31,9 +31,9 @@ public partial class mxzadmin_modifynews : System.Web.UI.Page
             {
                 DeleteThisBtn.Enabled = false;
             }
+            n_id = int.Parse(Request.QueryString["n_id"].ToString());
             if (!IsPostBack)
             {
-                n_id = int.Parse(Request.QueryString["n_id"].ToString());
                 News n = newsDAL.getNewsByIDToNews(n_id);
                 if (n == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=listnews.aspx&msg=这条站长资讯不存在。'</script>"); return; }
                 newsid_label.Text = n.n_id.ToString();
@@ -80,7 +80,7 @@ public partial class mxzadmin_modifynews : System.Web.UI.Page
     }
     protected void DeleteThisBtn_Click(object sender, EventArgs e)
     {
-        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
+        if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name") && !renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             newsDAL.deleteNewsByID(n_id);
             log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除一条站长资讯！");

@@ -66,8 +66,18 @@ public partial class post_mxzcheckcode : Page
             imageGraphics.DrawLine(linePen2, point1, point2);
         }
         imageGraphics.DrawString(CreateCheckCodeString(), imgFont, imgBrush, imgRectangle);
-        image.Save(Response.OutputStream, ImageFormat.Gif);
-        imageGraphics.Dispose();
-        image.Dispose();
+        try
+        {
+            image.Save(Response.OutputStream, ImageFormat.Gif);
+        }
+        finally
+        {
+            imageGraphics.Dispose();
+            image.Dispose();
+            imgFont.Dispose();
+            imgBrush.Dispose();
+            linePen1.Dispose();
+            linePen2.Dispose();
+        }
     }
 }

@@ -13,11 +13,11 @@ public partial class admin_skip : Page
     protected Label skipBottomLb;
     protected Label skipMiddleLb;
 
-    public static string skipUrl;
-    public static string skipType;
-    public static string skipMsg;
-    public static string a_name;
-    public static string a_cipher;
+    public string skipUrl;
+    public string skipType;
+    public string skipMsg;
+    public string a_name;
+    public string a_cipher;
 
     private static string GetRefreshUrl(string url)
     {
@@ -38,9 +38,9 @@ public partial class admin_skip : Page
     {
         if (Request.QueryString.Count != 0)
         {
-            skipUrl = Request.QueryString["url"].ToString();
-            skipType = Request.QueryString["type"].ToString();
-            skipMsg = Request.QueryString["msg"].ToString();
+            skipUrl = Request.QueryString["url"];
+            skipType = Request.QueryString["type"];
+            skipMsg = Request.QueryString["msg"];
             if (skipType == "overdue")
             {
                 StringBuilder sb = new StringBuilder();
