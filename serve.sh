@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 SITE=$(realpath "${SITE:-web}")
-if [ ! -f web/bin/site.dll ] || [ -n "$(find 001_pririVex 002_part 003_part stubs site.csproj -newer web/bin/site.dll -print -quit)" ]; then
+if [ ! -f web/bin/site.dll ] || [ -n "$(find src stubs site.csproj -newer web/bin/site.dll -print -quit)" ]; then
     dotnet build site.csproj -nologo -v q
 fi
 [ -f "$SITE/App_Data/site.db" ] || sqlite3 "$SITE/App_Data/site.db" < "$SITE/App_Data/schema.sql"
