@@ -47,7 +47,7 @@ namespace belriRen
                 string FileName = Path.GetFileName(_fu.FileName);
 
                 //判断图片格式
-                if (FileExt.ToString() != ".jpg" && FileExt.ToString() != ".png" && FileExt.ToString() != ".gif")
+                if (FileExt != ".jpg" && FileExt != ".png" && FileExt != ".gif")
                 {
                     return null;
                 }

@@ -95,9 +95,7 @@ namespace belriRen
         {
             string[] weekDays = { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六" };
 
-            string w = weekDays[(int)System.DateTime.Now.DayOfWeek];
-
-            return w.ToString();
+            return weekDays[(int)System.DateTime.Now.DayOfWeek];
         }
 
         /// <summary>

@@ -45,9 +45,9 @@ public partial class mxzadmin_addadmin : System.Web.UI.Page
             }
             ad.a_cipher = renmevanStr.getMD5Encrypt(a_cipher_tb.Text.Trim());
             ad.a_name = a_name_tb.Text.Trim();
-            ad.a_type = a_type_ddl.SelectedItem.Value.ToString();
+            ad.a_type = a_type_ddl.SelectedItem.Value;
             adminDAL.AddAdmin(ad);
-            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功添加管理员账号：" + a_name_tb.Text + "！");
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功添加管理员账号：" + a_name_tb.Text + "！");
             logDAL.make(l);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listadmin.aspx&msg=成功添加一个管理员账号。'</script>");
         }

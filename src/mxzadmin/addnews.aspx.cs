@@ -42,13 +42,13 @@ public partial class mxzadmin_addnews : Page
             }
             else
             {
-                news.n_reader = int.Parse(NewsNumTB.Text.ToString());
+                news.n_reader = int.Parse(NewsNumTB.Text);
                 news.n_time = NewsTimeTB.Text;
                 news.n_title = NewsTitleTB.Text;
                 news.n_key = belriRen.renmevanStr.getLenStr(80, NewsKeyTB.Text);
                 news.n_description = belriRen.renmevanStr.getLenStr(100, NewsDescriptionTB.Text);
                 pririVex.newsDAL.makeNews(news);
-                renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功发布一条站长资讯信息！");
+                renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功发布一条站长资讯信息！");
                 pririVex.logDAL.make(log);
                 Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listnews.aspx&msg=成功发布一条站长资讯信息。'</script>");
             }

@@ -30,7 +30,7 @@ public partial class mxzadmin_alc : System.Web.UI.Page
             renmevanLC.lc_order = Convert.ToInt32(lc_order_tb.Text);
             renmevanLC.lc_parent = Convert.ToInt32(lc_parent_tb.Text);
             pririVex.lcDAL.AddCategory(renmevanLC);
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功添加一种链接类别！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功添加一种链接类别！");
             pririVex.logDAL.make(renmevanLog);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llc.aspx&msg=恭喜！成功添加一种链接类别。'</script>");
         }

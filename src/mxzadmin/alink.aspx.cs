@@ -45,14 +45,14 @@ public partial class admin_alink : System.Web.UI.Page
             renmevanLink.l_lcid = Convert.ToInt32(l_lcid_ddl.SelectedItem.Value);
             renmevanLink.l_order = Convert.ToInt32(l_order_tb.Text);
             renmevanLink.l_date = l_date_tb.Text;
-            renmevanLink.l_rel = l_rel_ddl.SelectedItem.Value.ToString().Trim();
-            renmevanLink.l_opener = l_opener_ddl.SelectedItem.Value.ToString();
+            renmevanLink.l_rel = l_rel_ddl.SelectedItem.Value.Trim();
+            renmevanLink.l_opener = l_opener_ddl.SelectedItem.Value;
             renmevanLink.l_title = l_title_tb.Text;
-            renmevanLink.l_audit = Convert.ToInt32(l_audit_ddl.SelectedItem.Value.ToString());
-            renmevanLink.l_tj = Convert.ToInt32(l_tj_ddl.SelectedItem.Value.ToString());
-            renmevanLink.l_color = l_color_ddl.SelectedItem.Value.ToString().Trim();
+            renmevanLink.l_audit = Convert.ToInt32(l_audit_ddl.SelectedItem.Value);
+            renmevanLink.l_tj = Convert.ToInt32(l_tj_ddl.SelectedItem.Value);
+            renmevanLink.l_color = l_color_ddl.SelectedItem.Value.Trim();
             pririVex.linkDAL.make(renmevanLink);
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功发布一条链接信息！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功发布一条链接信息！");
             pririVex.logDAL.make(renmevanLog);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llink.aspx&msg=恭喜！成功发布一条链接信息。'</script>");
         }

@@ -116,7 +116,7 @@ public partial class admin_listlog : Page
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             pririVex.logDAL.delete();            
-            renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有日志信息！");
+            renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除了所有日志信息！");
             pririVex.logDAL.make(log);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listlog.aspx&msg=恭喜！您已经删除所有了日志信息。'</script>");
         }

@@ -135,7 +135,7 @@ public partial class admin_listmsg : System.Web.UI.Page
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
         {
             msgDAL.delete();
-            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有留言信息！");
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除了所有留言信息！");
             logDAL.make(l);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listmsg.aspx&msg=恭喜！您已经删除了所有留言信息。'</script>");
         }

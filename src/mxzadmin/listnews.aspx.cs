@@ -112,7 +112,7 @@ public partial class mxzadmin_listnews : System.Web.UI.Page
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             pririVex.newsDAL.deleteNews();
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有站长资讯信息！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除了所有站长资讯信息！");
             pririVex.logDAL.make(renmevanLog);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listnews.aspx&msg=请求删除所有站长信息。'</script>");
         }

@@ -116,7 +116,7 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             pririVex.lcDAL.delete();
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有链接类别信息！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除了所有链接类别信息！");
             pririVex.logDAL.make(renmevanLog);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llc.aspx&msg=恭喜！您已经删除了所有链接类别信息。'</script>");
         }

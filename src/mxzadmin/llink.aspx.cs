@@ -114,7 +114,7 @@ public partial class mxzadmin_llink : Page
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")) 
         {
             pririVex.linkDAL.delete();
-            renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除了所有链接信息！");
+            renmevanModel.log log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除了所有链接信息！");
             pririVex.logDAL.make(log);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llink.aspx&msg=恭喜！您已经成功删除了所有链接信息。'</script>");
         }

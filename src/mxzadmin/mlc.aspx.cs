@@ -39,7 +39,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
 
                 //初始化界面
                 this.lc_id_tb.Text = _lc.lc_id.ToString();
-                this.lc_name_tb.Text = _lc.lc_name.ToString();
+                this.lc_name_tb.Text = _lc.lc_name;
 
                 this.lc_key_tb.Text = _lc.lc_key;
                 this.lc_desc_tb.Text = _lc.lc_desc;
@@ -68,7 +68,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
             pririVex.lcDAL.updatebyId(_lc);
 
             // 写入系统日志
-            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress.ToString(), "成功更新一种链接类别！链接类别ID：" + Convert.ToInt32(ViewState["lc_id"]));
+            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress, "成功更新一种链接类别！链接类别ID：" + Convert.ToInt32(ViewState["lc_id"]));
             pririVex.logDAL.make(_log);
 
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llc.aspx&msg=恭喜！成功更新一种链接类别。'</script>");
@@ -86,7 +86,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
             pririVex.lcDAL.deletebyId(id);
 
             // 写入系统日志
-            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress.ToString(), "成功删除一种链接类别！链接类别ID：" + id);
+            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress, "成功删除一种链接类别！链接类别ID：" + id);
             pririVex.logDAL.make(_log);
 
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llc.aspx&msg=恭喜！成功删除一种链接类别。'</script>");

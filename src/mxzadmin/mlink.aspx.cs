@@ -38,9 +38,9 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
                 renmevanModel.link mylink = pririVex.linkDAL.getbyId(l_id);
                 if (mylink == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=llink.aspx&msg=这条链接不存在。'</script>"); return; }
                 l_id_tb.Text = mylink.l_id.ToString();
-                l_name_tb.Text = mylink.l_name.ToString();
-                l_url_tb.Text = mylink.l_url.ToString();
-                l_date_tb.Text = mylink.l_date.ToString();
+                l_name_tb.Text = mylink.l_name;
+                l_url_tb.Text = mylink.l_url;
+                l_date_tb.Text = mylink.l_date;
                 for (int i = 0; i < l_lcid_ddl.Items.Count; i++)
                 {
                     if (l_lcid_ddl.Items[i].Value == mylink.l_lcid.ToString().Trim())
@@ -90,7 +90,7 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
                         break;
                     }
                 }
-                l_title_tb.Text = mylink.l_title.ToString();
+                l_title_tb.Text = mylink.l_title;
             }
         }
         else
@@ -112,11 +112,11 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
             renmevanLink.l_date = l_date_tb.Text;
             renmevanLink.l_rel = l_rel_ddl.SelectedItem.Value.Trim();
             renmevanLink.l_color = l_color_ddl.SelectedItem.Value.Trim();
-            renmevanLink.l_opener = l_opener_ddl.SelectedItem.Value.ToString();
+            renmevanLink.l_opener = l_opener_ddl.SelectedItem.Value;
             renmevanLink.l_title = l_title_tb.Text;
-            renmevanLink.l_audit = Convert.ToInt32(l_audit_ddl.SelectedItem.Value.ToString());
+            renmevanLink.l_audit = Convert.ToInt32(l_audit_ddl.SelectedItem.Value);
             pririVex.linkDAL.updatebyId(renmevanLink);
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "一条企业链接更新成功！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "一条企业链接更新成功！");
             pririVex.logDAL.make(renmevanLog);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llink.aspx&msg=请求更新一条链接动态信息。'</script>");
         }
@@ -134,7 +134,7 @@ public partial class mxzadmin_mlink : System.Web.UI.Page
         if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             pririVex.linkDAL.deletebyId(l_id);
-            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功删除一条链接！");
+            renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功删除一条链接！");
             pririVex.logDAL.make(renmevanLog);
             belriRen.renmevanFile.deleteFile(Server.MapPath("~/link/link_" + l_id.ToString() + ".html"));
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=llink.aspx&msg=请求删除一条链接。'</script>");

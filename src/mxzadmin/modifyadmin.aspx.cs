@@ -32,7 +32,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
                 renmevanModel.admin _admin = pririVex.adminDAL.getById(id);
                 if (_admin == null) { Response.Write("<script>window.location.href='skip.aspx?type=no&url=listadmin.aspx&msg=这个管理员账号不存在。'</script>"); return; }
 
-                this.a_name_tb.Text = _admin.a_name.ToString();
+                this.a_name_tb.Text = _admin.a_name;
 
                 for (int i = 0;i<this.a_type_ddl.Items.Count;i++ )
                 {
@@ -59,7 +59,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
             if ((this.a_cipher_tb.Text == string.Empty))
             {
                 // 保持管理员密码为最初状态
-                _admin.a_cipher = pririVex.adminDAL.getById(id).a_cipher.ToString();
+                _admin.a_cipher = pririVex.adminDAL.getById(id).a_cipher;
             }
             else
             {
@@ -81,12 +81,12 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
             }
             _admin.a_name = this.a_name_tb.Text.Trim();
 
-            _admin.a_type = this.a_type_ddl.SelectedItem.Value.ToString();
+            _admin.a_type = this.a_type_ddl.SelectedItem.Value;
 
             pririVex.adminDAL.updatebyId(_admin);
 
             // 写入系统日志
-            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress.ToString(), "成功更新管理员账号：" + this.a_name_tb.Text + "！");
+            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress, "成功更新管理员账号：" + this.a_name_tb.Text + "！");
             pririVex.logDAL.make(_log);
 
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listadmin.aspx&msg=恭喜！成功更新一个管理员账号。'</script>");
@@ -105,7 +105,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
             pririVex.adminDAL.deletebyId(Convert.ToInt32(ViewState["a_id"]));
 
             // 写入系统日志
-            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress.ToString(), "成功删除管理员账号：" + this.a_name_tb.Text + "！");
+            renmevanModel.log _log = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), DateTime.Now, Request.UserHostAddress, "成功删除管理员账号：" + this.a_name_tb.Text + "！");
             pririVex.logDAL.make(_log);
 
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listadmin.aspx&msg=恭喜！成功删除一个管理员账号。'</script>");

@@ -34,10 +34,10 @@ public partial class admin_modifycipher : System.Web.UI.Page
             renmevanModel.admin renmevanAdmin = pririVex.adminDAL.getbyNameAndCipher(AdminNameTB.Text, belriRen.renmevanStr.getMD5Encrypt(AdminOldCipherTB.Text));
             if (renmevanAdmin != null)
             {
-                belriRen.renmevanData.sesMake("renmevan9x_a_name", AdminNameTB.Text.ToString());
+                belriRen.renmevanData.sesMake("renmevan9x_a_name", AdminNameTB.Text);
                 renmevanAdmin.a_cipher = belriRen.renmevanStr.getMD5Encrypt(AdminReNewCipherTB.Text);
                 pririVex.adminDAL.updateCipherbyName(renmevanAdmin);
-                renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "管理员密码修改成功！");
+                renmevanModel.log renmevanLog = new renmevanModel.log(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "管理员密码修改成功！");
                 pririVex.logDAL.make(renmevanLog);
                 Response.Write("<script>window.parent.location.href='skip.aspx?type=resetcipher&url=login.aspx&msg=密码修改成功，为了安全请重新登录。'</script>");
             }

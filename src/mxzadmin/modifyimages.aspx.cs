@@ -34,10 +34,10 @@ public partial class mxzadmin_modifyimages : System.Web.UI.Page
                 f_order_tb.Text = i.i_order.ToString();
                 f_height_tb.Text = i.i_height.ToString();
                 f_width_tb.Text = i.i_width.ToString();
-                f_alt_tb.Text = i.i_alt.ToString();
-                f_title_tb.Text = i.i_title.ToString();
-                f_img_tb.Text = i.i_img.ToString();
-                b_url_tb.Text = i.i_url.ToString();
+                f_alt_tb.Text = i.i_alt;
+                f_title_tb.Text = i.i_title;
+                f_img_tb.Text = i.i_img;
+                b_url_tb.Text = i.i_url;
             }
         }
         else
@@ -68,14 +68,14 @@ public partial class mxzadmin_modifyimages : System.Web.UI.Page
         if (renmevanData.sesExist("renmevan9x_a_type") && renmevanData.sesExist("renmevan9x_a_name"))
         {
             images i = new images();
-            i.i_img = f_img_tb.Text.ToString();
-            i.i_alt = f_alt_tb.Text.ToString();
-            i.i_title = f_title_tb.Text.ToString();
+            i.i_img = f_img_tb.Text;
+            i.i_alt = f_alt_tb.Text;
+            i.i_title = f_title_tb.Text;
             i.i_order = Convert.ToInt32(f_order_tb.Text);
             i.i_url = b_url_tb.Text.Trim();
             imagesDAL.updatebyOrder(i);
 
-            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "成功更新一条切换图片信息！");
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "成功更新一条切换图片信息！");
             logDAL.make(l);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=listimages.aspx&msg=恭喜！成功更新一条切换图片信息。'</script>");
         }

@@ -57,7 +57,7 @@ public partial class mxzadmin_seo : System.Web.UI.Page
             seoDAL.updatebyName("tplsurl", s_tplsurl_tb.Text);
             seoDAL.updatebyName("attachment", s_attachment_tb.Text);
             seoDAL.updatebyName("msgtip", s_msgtip_tb.Text);
-            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress.ToString(), "更新网站的基本信息！");
+            log l = new log(renmevanData.sesGetValue("renmevan9x_a_name"), System.DateTime.Now, Request.UserHostAddress, "更新网站的基本信息！");
             logDAL.make(l);
             Response.Write("<script>window.location.href='skip.aspx?type=okhandle&url=seo.aspx&msg=成功更新网站的基本信息。'</script>");
         }

@@ -24,7 +24,7 @@ public partial class admin_top : Page
             string[] weekdays = { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六" };
             string weektoday = weekdays[Convert.ToInt32(System.DateTime.Now.DayOfWeek)];
 
-            DateLB.Text = DateLB.Text + " " + weektoday.ToString();
+            DateLB.Text = DateLB.Text + " " + weektoday;
 
             string dh;
             dh = "<a href='http://www.cmsstudio.example/' title='站长导航官网' target='_blank'>导航官网</a>";
