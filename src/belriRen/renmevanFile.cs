@@ -13,7 +13,7 @@ namespace belriRen
         /// <returns></returns>
         public static bool fileIsTrue(string _filePath)
         {
-            return File.Exists(_filePath) ? true : false;
+            return File.Exists(_filePath);
         }
 
         /// <summary>

@@ -29,8 +29,7 @@ public partial class mxzadmin_login : Page
             {
                 if (belriRen.renmevanData.sesExist("renmevan9x_a_name") && belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_cipher"))
                 {
-                    renmevanModel.admin admin = new renmevanModel.admin();
-                    admin = pririVex.adminDAL.getbyNameCipherandType(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), belriRen.renmevanData.sesGetValue("renmevan9x_a_cipher"), belriRen.renmevanData.sesGetValue("renmevan9x_a_type"));
+                    renmevanModel.admin admin = pririVex.adminDAL.getbyNameCipherandType(belriRen.renmevanData.sesGetValue("renmevan9x_a_name"), belriRen.renmevanData.sesGetValue("renmevan9x_a_cipher"), belriRen.renmevanData.sesGetValue("renmevan9x_a_type"));
                     if (admin != null)
                     {
                         Response.Write("<script>window.parent.location.href='skip.aspx?type=login&url=index.aspx&msg=yet'</script>");
@@ -79,8 +78,7 @@ public partial class mxzadmin_login : Page
             else
             {
                 belriRen.renmevanData.sesReset("mxzcheckcode");
-                renmevanModel.admin admin = new renmevanModel.admin();
-                admin = pririVex.adminDAL.getbyNameAndCipher(belriRen.renmevanStr.sqlInjection(a_name_tb.Text.Trim()), belriRen.renmevanStr.getMD5Encrypt(belriRen.renmevanStr.sqlInjection(a_cipher_tb.Text.Trim())));
+                renmevanModel.admin admin = pririVex.adminDAL.getbyNameAndCipher(belriRen.renmevanStr.sqlInjection(a_name_tb.Text.Trim()), belriRen.renmevanStr.getMD5Encrypt(belriRen.renmevanStr.sqlInjection(a_cipher_tb.Text.Trim())));
                 if (admin != null)
                 {
                     belriRen.renmevanData.sesMake("renmevan9x_a_name", admin.a_name);

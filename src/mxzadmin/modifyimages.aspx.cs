@@ -29,8 +29,7 @@ public partial class mxzadmin_modifyimages : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                images i = new images();
-                i = imagesDAL.getbyOrder(b_order);
+                images i = imagesDAL.getbyOrder(b_order);
                 f_order_tb.Text = i.i_order.ToString();
                 f_height_tb.Text = i.i_height.ToString();
                 f_width_tb.Text = i.i_width.ToString();

@@ -112,8 +112,7 @@ public partial class admin_skip : Page
             {
                 if (belriRen.renmevanData.sesExist("renmevan9x_a_name") && belriRen.renmevanData.sesExist("renmevan9x_a_cipher") && belriRen.renmevanData.sesExist("renmevan9x_a_type"))
                 {
-                    renmevanModel.admin admin = new renmevanModel.admin();
-                    admin = pririVex.adminDAL.getbyNameCipherandType(Session["renmevan9x_a_name"].ToString(), Session["renmevan9x_a_cipher"].ToString(), Session["renmevan9x_a_type"].ToString());
+                    renmevanModel.admin admin = pririVex.adminDAL.getbyNameCipherandType(Session["renmevan9x_a_name"].ToString(), Session["renmevan9x_a_cipher"].ToString(), Session["renmevan9x_a_type"].ToString());
                     if (admin != null)
                     {
                         Session["renmevan9x_a_name"] = admin.a_name;

@@ -26,10 +26,7 @@ public partial class admin_top : Page
 
             DateLB.Text = DateLB.Text + " " + weektoday;
 
-            string dh;
-            dh = "<a href='http://www.cmsstudio.example/' title='站长导航官网' target='_blank'>导航官网</a>";
-            
-            dhguanwanglit.Text = dh;
+            dhguanwanglit.Text = "<a href='http://www.cmsstudio.example/' title='站长导航官网' target='_blank'>导航官网</a>";
             dhyanshilit.Text = "<a href='http://dh.cmsstudio.example/' title='站长导航' target='_blank'>演示网址</a>";
             brideriocnlit.Text = "<a id='studiologo' href='http://www.cmsstudio.example/cms/' target='_blank' title='示例网络工作室企业建站系统'></a>";
         }

@@ -12,8 +12,7 @@ namespace pririVex
         #region 是否存在用户名 bool isExist(_name)
         public static bool isExist(string _a_name)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
             {
                 if (dr.HasRows)
                     return true;
@@ -26,13 +25,11 @@ namespace pririVex
         #region 可本获取密码数据 getCipherbyName 
         public static string getCipherbyName(string _a_name)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
             {
                 if (dr.HasRows && dr.Read())
                 {
-                    string _content = dr["a_cipher"].ToString();
-                    return _content;
+                    return dr["a_cipher"].ToString();
                 }
                 return null;
             }
@@ -42,13 +39,11 @@ namespace pririVex
         #region 可本获取type数据 getTypebyName 
         public static string getTypebyName(string _a_name)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "'"))
             {
                 if (dr.HasRows && dr.Read())
                 {
-                    string _content = dr["a_type"].ToString();
-                    return _content;
+                    return dr["a_type"].ToString();
                 }
                 return null;
             }
@@ -59,8 +54,7 @@ namespace pririVex
 
         public static admin getById(int _a_id)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_id="+_a_id))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_id="+_a_id))
             {
                 if (!dr.Read())
                     return null;
@@ -79,8 +73,7 @@ namespace pririVex
 
         public static admin getbyNameAndCipher(string _a_name, string _a_cipher)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "' and a_cipher='" + Escape(_a_cipher) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "' and a_cipher='" + Escape(_a_cipher) + "'"))
             {
                 if (dr.HasRows)
                 {
@@ -108,8 +101,7 @@ namespace pririVex
         #region 通过name、密码和type获得对象 admin getbyNameCipherandType(_a_name,_a_cipher,_a_type)
         public static admin getbyNameCipherandType(string _a_name, string _a_cipher, string _a_type)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "' and a_cipher='" + Escape(_a_cipher) + "' and a_type='" + Escape(_a_type) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from admin_t where a_name='" + Escape(_a_name) + "' and a_cipher='" + Escape(_a_cipher) + "' and a_type='" + Escape(_a_type) + "'"))
             {
                 if (!dr.Read())
                     return null;

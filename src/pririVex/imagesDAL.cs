@@ -54,8 +54,7 @@ namespace pririVex
 		#region 通过图片序号获得图片内容 images getbyOrder(_i_order)
 		public static images getbyOrder(int _i_order)
 		{
-			OleDbDataReader dr = null;
-			using (dr = DbHelper.ESReader("select * from images_t where i_order="+_i_order))
+			using (OleDbDataReader dr = DbHelper.ESReader("select * from images_t where i_order="+_i_order))
 			{
 				dr.Read();
 				images _image = new images();

@@ -14,8 +14,7 @@ namespace pririVex
         #region 通过id获得详细信息 getbyId(_lc_id)
         public static Category getbyId(int _lc_id)
         {
-            OleDbDataReader dr = null;
-            using (dr = DbHelper.ESReader("select * from lc_t where lc_id=" + _lc_id))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from lc_t where lc_id=" + _lc_id))
             {
                 if (!dr.Read())
                     return null;

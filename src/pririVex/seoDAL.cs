@@ -13,9 +13,7 @@ namespace pririVex
         #region 通过name获得Content内容getContentbyName(_name)
         public static string getContentbyName(string _s_name)
         {
-            OleDbDataReader dr = null;
-
-            using (dr = DbHelper.ESReader("select * from seo_t where s_name='" + Escape(_s_name) + "'"))
+            using (OleDbDataReader dr = DbHelper.ESReader("select * from seo_t where s_name='" + Escape(_s_name) + "'"))
             {
                 if (dr.HasRows)
                 {
