@@ -14,7 +14,7 @@ public partial class mxzadmin_listimages : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             if (!Page.IsPostBack)
             {

@@ -21,7 +21,7 @@ public partial class admin_makehtml : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         // 验证用户合法性
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             if (!Page.IsPostBack)
             {

@@ -27,7 +27,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             if (!Page.IsPostBack)
             {
@@ -54,7 +54,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
     }
     protected void YesPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             renmevanModel.Category _lc = new renmevanModel.Category();
 
@@ -80,7 +80,7 @@ public partial class mxzadmin_mlc : System.Web.UI.Page
     }
     protected void CancelPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             int id = Convert.ToInt32(ViewState["lc_id"]);
             pririVex.lcDAL.deletebyId(id);

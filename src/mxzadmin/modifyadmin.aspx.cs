@@ -21,7 +21,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name"))
         {
             if (belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")) { YesPublishBtn.Enabled = false; CancelPublishBtn.Enabled = false; }
             if (!Page.IsPostBack)
@@ -36,7 +36,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
 
                 for (int i = 0;i<this.a_type_ddl.Items.Count;i++ )
                 {
-                    if ((this.a_type_ddl.Items[i].Value == _admin.a_type))
+                    if (this.a_type_ddl.Items[i].Value == _admin.a_type)
                     {
                         this.a_type_ddl.Items[i].Selected = true;
                     }
@@ -50,20 +50,20 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
     }
     protected void YesPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             // 事件
             int id = Convert.ToInt32(ViewState["a_id"]);
             renmevanModel.admin _admin = new renmevanModel.admin();
             _admin.Id = id;
-            if ((this.a_cipher_tb.Text == string.Empty))
+            if (this.a_cipher_tb.Text == string.Empty)
             {
                 // 保持管理员密码为最初状态
                 _admin.a_cipher = pririVex.adminDAL.getById(id).a_cipher;
             }
             else
             {
-                if ((this.a_cipher_tb.Text.Trim().Length<6 || this.a_cipher_tb.Text.Trim().Length>=21))
+                if (this.a_cipher_tb.Text.Trim().Length<6 || this.a_cipher_tb.Text.Trim().Length>=21)
                 {
                     belriRen.renmevanJs.jsMsg("对不起，管理员密码长度是6-20位，请认真填写。");
                     return;
@@ -74,7 +74,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
                 }
             }
 
-            if ((this.a_name_tb.Text.Trim().Length<6 || this.a_name_tb.Text.Trim().Length>=21))
+            if (this.a_name_tb.Text.Trim().Length<6 || this.a_name_tb.Text.Trim().Length>=21)
             {
                 belriRen.renmevanJs.jsMsg("对不起，管理员账号长度是6-20位，请认真填写。");
                 return;
@@ -99,7 +99,7 @@ public partial class mxzadmin_modifyadmin : System.Web.UI.Page
     }
     protected void CancelPublishBtn_Click(object sender, EventArgs e)
     {
-        if ((belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type")))
+        if (belriRen.renmevanData.sesExist("renmevan9x_a_type") && belriRen.renmevanData.sesExist("renmevan9x_a_name") && !belriRen.renmevanData.sesIsCadmin("renmevan9x_a_type"))
         {
             // 事件
             pririVex.adminDAL.deletebyId(Convert.ToInt32(ViewState["a_id"]));
