@@ -37,7 +37,7 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                msgPaged();
+                adminPaged();
             }
         }
         else
@@ -56,18 +56,18 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         if (SearchTB.Text == string.Empty)
         {
             lBtnFlag = true;
-            msgPaged();
+            adminPaged();
         }
         else
         {
             lBtnFlag = false;
-            searchMsgPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchAdminPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     /// <summary>
     /// 列出所有管理员信息，进行了分页操作。
     /// </summary>
-    public void msgPaged()
+    public void adminPaged()
     {
         renmevanData.paged("admin", null, Int32.Parse(this.CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
     }
@@ -75,7 +75,7 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
     /// 列出搜索出来的管理员信息，进行了分页操作。
     /// </summary>
     /// <param name="_key">搜索的关键字</param>
-    public void searchMsgPaged(string _key)
+    public void searchAdminPaged(string _key)
     {
         renmevanData.paged("searchadmin", _key, Int32.Parse(this.CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
     }
@@ -84,11 +84,11 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         CurrentPageLB.Text = "1";
         if (lBtnFlag)
         {
-            msgPaged();
+            adminPaged();
         }
         else
         {
-            searchMsgPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchAdminPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void PreLBtn_Click(object sender, EventArgs e)
@@ -96,11 +96,11 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         CurrentPageLB.Text = Convert.ToString(Int32.Parse(CurrentPageLB.Text) - 1);
         if (lBtnFlag)
         {
-            msgPaged();
+            adminPaged();
         }
         else
         {
-            searchMsgPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchAdminPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void NextLBtn_Click(object sender, EventArgs e)
@@ -108,11 +108,11 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         CurrentPageLB.Text = Convert.ToString(Int32.Parse(CurrentPageLB.Text) + 1);
         if (lBtnFlag)
         {
-            msgPaged();
+            adminPaged();
         }
         else
         {
-            searchMsgPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchAdminPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void LastLBtn_Click(object sender, EventArgs e)
@@ -120,11 +120,11 @@ public partial class mxzadmin_listadmin : System.Web.UI.Page
         CurrentPageLB.Text = this.PageCountLB.Text;
         if (lBtnFlag)
         {
-            msgPaged();
+            adminPaged();
         }
         else
         {
-            searchMsgPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchAdminPaged(renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void DeleteAllLBtn_Click(object sender, EventArgs e)

@@ -33,7 +33,7 @@ public partial class mxzadmin_llc : System.Web.UI.Page
                 {
                     DeleteAllLBtn.Enabled = false;
                 }
-                msgPaged();
+                lcPaged();
             }
         }
         else
@@ -47,19 +47,19 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         if (SearchTB.Text == string.Empty)
         {
             lBtnFlag = true;
-            msgPaged();
+            lcPaged();
         }
         else
         {
             lBtnFlag = false;
-            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchLcPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
-    public void msgPaged()
+    public void lcPaged()
     {
         belriRen.renmevanData.paged("lc", null, int.Parse(CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
     }
-    public void searchMsgPaged(string _key)
+    public void searchLcPaged(string _key)
     {
         belriRen.renmevanData.paged("searchlc", _key, int.Parse(CurrentPageLB.Text), 15, ShowAllMsgR, PageCountLB, FirstLBtn, PreLBtn, NextLBtn, LastLBtn);
     }
@@ -68,11 +68,11 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         CurrentPageLB.Text = "1";
         if (lBtnFlag)
         {
-            msgPaged();
+            lcPaged();
         }
         else
         {
-            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchLcPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void PreLBtn_Click(object sender, EventArgs e)
@@ -80,11 +80,11 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         CurrentPageLB.Text = Convert.ToString(int.Parse(CurrentPageLB.Text) - 1);
         if (lBtnFlag)
         {
-            msgPaged();
+            lcPaged();
         }
         else
         {
-            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchLcPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void NextLBtn_Click(object sender, EventArgs e)
@@ -92,11 +92,11 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         CurrentPageLB.Text = Convert.ToString(int.Parse(CurrentPageLB.Text) + 1);
         if (lBtnFlag)
         {
-            msgPaged();
+            lcPaged();
         }
         else
         {
-            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchLcPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void LastLBtn_Click(object sender, EventArgs e)
@@ -104,11 +104,11 @@ public partial class mxzadmin_llc : System.Web.UI.Page
         CurrentPageLB.Text = PageCountLB.Text;
         if (lBtnFlag)
         {
-            msgPaged();
+            lcPaged();
         }
         else
         {
-            searchMsgPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
+            searchLcPaged(belriRen.renmevanStr.sqlInjection(SearchTB.Text).Trim());
         }
     }
     protected void DeleteAllLBtn_Click(object sender, EventArgs e)

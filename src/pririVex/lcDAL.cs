@@ -31,8 +31,8 @@ namespace pririVex
         }
         #endregion
 
-        #region 通过ID更新信息 updatebyId(_news)
-        public static bool updatebyId(Category _news)
+        #region 通过ID更新信息 updatebyId(_lc)
+        public static bool updatebyId(Category _lc)
         {
             OleDbParameter[] parameters = {
 				new OleDbParameter("@title", OleDbType.VarWChar),
@@ -41,28 +41,28 @@ namespace pririVex
 				new OleDbParameter("@key", OleDbType.VarWChar),
 				new OleDbParameter("@description", OleDbType.VarWChar)
 			};
-            parameters[0].Value = _news.lc_name;
-            parameters[1].Value = _news.lc_parent;
-            parameters[2].Value = _news.lc_order;
-            parameters[3].Value = _news.lc_key;
-            parameters[4].Value = _news.lc_desc;
+            parameters[0].Value = _lc.lc_name;
+            parameters[1].Value = _lc.lc_parent;
+            parameters[2].Value = _lc.lc_order;
+            parameters[3].Value = _lc.lc_key;
+            parameters[4].Value = _lc.lc_desc;
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update lc_t set ");
             strSql.Append("lc_name=@title,lc_parent=@parent,lc_order=@order,lc_key=@key,lc_desc=@description ");
-            strSql.Append("where lc_id=" + _news.lc_id);
+            strSql.Append("where lc_id=" + _lc.lc_id);
             DbHelper.ESNonQueryWithParams(strSql.ToString(), parameters);
             return true;
         }
         #endregion
 
-        #region 添加信息 AddCategory(_news) bool
-        public static bool AddCategory(Category _news)
+        #region 添加信息 AddCategory(_lc) bool
+        public static bool AddCategory(Category _lc)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into lc_t");
             strSql.Append("(lc_name,lc_parent,lc_order,lc_key,lc_desc) ");
-            strSql.Append("values('" + Escape(_news.lc_name) + "'," + _news.lc_parent + "," + _news.lc_order + ",'" + Escape(_news.lc_key) + "','" + Escape(_news.lc_desc) + "')");
+            strSql.Append("values('" + Escape(_lc.lc_name) + "'," + _lc.lc_parent + "," + _lc.lc_order + ",'" + Escape(_lc.lc_key) + "','" + Escape(_lc.lc_desc) + "')");
             DbHelper.ESNonQurey(strSql.ToString());
             return true;
         }
